@@ -10,15 +10,6 @@ using System.Runtime.CompilerServices;
 namespace NorriRix
 {
     /// <summary>
-    /// Logger mode - Debug or Release
-    /// </summary>
-    public enum LoggerModes
-    {
-        Debug,
-        Release
-    }
-
-    /// <summary>
     /// Static file logger
     /// </summary>
     public class torleviaLogger

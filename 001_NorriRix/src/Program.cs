@@ -58,18 +58,7 @@ namespace NorriRix
 
                 else
                 {
-                    // Captions are assigned before Register so standard message boxes show these
-                    // texts.
-                    MessageBoxManager.OK = resEN_text.msgboxOK;
-                    MessageBoxManager.Cancel = resEN_text.msgboxCancel;
-                    MessageBoxManager.Retry = resEN_text.msgboxRetry;
-                    MessageBoxManager.Ignore = resEN_text.msgboxIgnore;
-                    MessageBoxManager.Abort = resEN_text.msgboxAbort;
-                    MessageBoxManager.Yes = resEN_text.msgboxYes;
-                    MessageBoxManager.No = resEN_text.msgboxNo;
-                    MessageBoxManager.Register();
-
-                    Application.Run(new torleviaLogin());
+                    RunLogin();
                 }
             }
 
@@ -78,6 +67,35 @@ namespace NorriRix
                 LormetecTheme.MsgBoxLormetec.Show("This application is only supported on Windows 7 or higher", "NorriRix", LormetecTheme.MsgBoxLormetec.Buttons.OK, LormetecTheme.MsgBoxLormetec.Icon.Info, LormetecTheme.MsgBoxLormetec.AnimateStyle.FadeIn);
                 Application.Exit();
             }
+        }
+
+        /// <summary>
+        /// The Windows branch of Main once the update and single-instance checks have passed.
+        /// </summary>
+        internal static void RunLogin()
+        {
+            // Captions are assigned before Register so standard message boxes show these
+            // texts.
+            MessageBoxManager.OK = resEN_text.msgboxOK;
+            MessageBoxManager.Cancel = resEN_text.msgboxCancel;
+            MessageBoxManager.Retry = resEN_text.msgboxRetry;
+            MessageBoxManager.Ignore = resEN_text.msgboxIgnore;
+            MessageBoxManager.Abort = resEN_text.msgboxAbort;
+            MessageBoxManager.Yes = resEN_text.msgboxYes;
+            MessageBoxManager.No = resEN_text.msgboxNo;
+            MessageBoxManager.Register();
+
+            Application.Run(new torleviaLogin());
+        }
+
+        /// <summary>
+        /// Sends an exception raised on the UI thread as a crash report, with the registered number
+        /// as the user. A failed send stays in the returned task, so the handler itself never
+        /// throws.
+        /// </summary>
+        internal static void Application_ThreadException(object sender, System.Threading.ThreadExceptionEventArgs e)
+        {
+            Task send = SendDataAsync(e.Exception.ToString(), ioRegisterNumber, null, null);
         }
 
         /// <summary>

@@ -111,8 +111,8 @@ namespace NorriRix
                     //stop events dispatcher if no events pending
                     if (m_Events.Count == 0)
                     {
-                        // StopEventDispatcher clears the queue, so an event enqueued between this
-                        // dequeue and the Clear is discarded. It is called inside the lock on
+                        // StopEventDispatcher clears the queue, which is empty here because
+                        // producers enqueue under the same lock. It is called inside the lock on
                         // m_Events; re-entering that lock is allowed because Monitor is reentrant
                         // on the same thread.
                         StopEventDispatcher();
@@ -222,12 +222,15 @@ namespace NorriRix
                             SimpleClientEvent.OnCallStateChanges,
                             new object[] { remoteDisplayName, state, stateReason, callType, bIsOutgoing });
 
-                // Enqueue runs without the lock the dispatcher holds on m_Events, so producer and
-                // dispatcher can touch the Queue concurrently.
-                m_Events.Enqueue(sipEvent);
+                // Enqueue and the dispatcher's start run under the lock the dispatcher holds on
+                // m_Events, so producer and dispatcher never touch the Queue concurrently.
+                lock (m_Events)
+                {
+                    m_Events.Enqueue(sipEvent);
 
-                //start events dispatcher if pending events
-                if (m_Events.Count > 0) { StartEventDispatcher(); }
+                    //start events dispatcher if pending events
+                    if (m_Events.Count > 0) { StartEventDispatcher(); }
+                }
             } //using (ScopeLogger logger = new ScopeLogger(this, MethodInfo.GetCurrentMethod()))
         }//end CallStateChanges()
 
@@ -242,10 +245,13 @@ namespace NorriRix
                             SimpleClientEvent.OnClientIdentityRegStateChanged,
                             new object[] { identityRegState, identityRegReason });
 
-                m_Events.Enqueue(sipEvent);
+                lock (m_Events)
+                {
+                    m_Events.Enqueue(sipEvent);
 
-                //start events dispatcher if pending events
-                if (m_Events.Count > 0) { StartEventDispatcher(); }
+                    //start events dispatcher if pending events
+                    if (m_Events.Count > 0) { StartEventDispatcher(); }
+                }
             } //using (ScopeLogger logger = new ScopeLogger(this, MethodInfo.GetCurrentMethod()))
         }//end IdentityRegStateChanged()
 
@@ -260,10 +266,13 @@ namespace NorriRix
                             SimpleClientEvent.OnCallMediaStreamResolutionChange,
                             new object[] { streamType, direction, newWidth, newHeight });
 
-                m_Events.Enqueue(sipEvent);
+                lock (m_Events)
+                {
+                    m_Events.Enqueue(sipEvent);
 
-                //start events dispatcher if pending events
-                if (m_Events.Count > 0) { StartEventDispatcher(); }
+                    //start events dispatcher if pending events
+                    if (m_Events.Count > 0) { StartEventDispatcher(); }
+                }
             } //using (ScopeLogger logger = new ScopeLogger(this, MethodInfo.GetCurrentMethod()))
         }//end CallMediaStreamResolutionChange()
 
@@ -278,10 +287,13 @@ namespace NorriRix
                             SimpleClientEvent.OnUserNotify,
                             new object[] { _VCN });
 
-                m_Events.Enqueue(sipEvent);
+                lock (m_Events)
+                {
+                    m_Events.Enqueue(sipEvent);
 
-                //start events dispatcher if pending events
-                if (m_Events.Count > 0) { StartEventDispatcher(); }
+                    //start events dispatcher if pending events
+                    if (m_Events.Count > 0) { StartEventDispatcher(); }
+                }
             } //using (ScopeLogger logger = new ScopeLogger(this, MethodInfo.GetCurrentMethod()))
         }//end UserNotify()
 
@@ -298,10 +310,13 @@ namespace NorriRix
                             SimpleClientEvent.OnGetInfo,
                             new object[] { Tx, Rx });
 
-                m_Events.Enqueue(sipEvent);
+                lock (m_Events)
+                {
+                    m_Events.Enqueue(sipEvent);
 
-                //start events dispatcher if pending events
-                if (m_Events.Count > 0) { StartEventDispatcher(); }
+                    //start events dispatcher if pending events
+                    if (m_Events.Count > 0) { StartEventDispatcher(); }
+                }
             } //using (ScopeLogger logger = new ScopeLogger(this, MethodInfo.GetCurrentMethod()))
         }//end GetInfo()
 
@@ -320,10 +335,13 @@ namespace NorriRix
                             SimpleClientEvent.OnCALogs,
                             new object[] { log });
 
-                m_Events.Enqueue(sipEvent);
+                lock (m_Events)
+                {
+                    m_Events.Enqueue(sipEvent);
 
-                //start events dispatcher if pending events
-                if (m_Events.Count > 0) { StartEventDispatcher(); }
+                    //start events dispatcher if pending events
+                    if (m_Events.Count > 0) { StartEventDispatcher(); }
+                }
             } //using (ScopeLogger logger = new ScopeLogger(this, MethodInfo.GetCurrentMethod()))
         }//end CAlogs()
 
@@ -339,10 +357,13 @@ namespace NorriRix
                             SimpleClientEvent.OnReceivedMESSAGE,
                             new object[] { output });
 
-                m_Events.Enqueue(sipEvent);
+                lock (m_Events)
+                {
+                    m_Events.Enqueue(sipEvent);
 
-                //start events dispatcher if pending events
-                if (m_Events.Count > 0) { StartEventDispatcher(); }
+                    //start events dispatcher if pending events
+                    if (m_Events.Count > 0) { StartEventDispatcher(); }
+                }
             } //using (ScopeLogger logger = new ScopeLogger(this, MethodInfo.GetCurrentMethod()))
         }//end ReceivedMESSAGE()
 
@@ -357,10 +378,13 @@ namespace NorriRix
                             SimpleClientEvent.OnReceivedINFO,
                             new object[] { output});
 
-                m_Events.Enqueue(sipEvent);
+                lock (m_Events)
+                {
+                    m_Events.Enqueue(sipEvent);
 
-                //start events dispatcher if pending events
-                if (m_Events.Count > 0) { StartEventDispatcher(); }
+                    //start events dispatcher if pending events
+                    if (m_Events.Count > 0) { StartEventDispatcher(); }
+                }
             } //using (ScopeLogger logger = new ScopeLogger(this, MethodInfo.GetCurrentMethod()))
         }//end ReceivedINFO()
 
@@ -377,15 +401,13 @@ namespace NorriRix
             bool _bIsOutgoing = bIsOutgoing;
             int _stateReason = stateReason;
 
-            // An outgoing call reaching Proceeding with reason Idle hides the settings menu. It is
-            // called once directly on this timer thread and once marshalled to the UI thread
-            // through Invoke.
-            if (_bIsOutgoing && state == (int)SIPImports.RvV2oipCallState.Proceeding && _stateReason == (int)SIPImports.RvV2oipCallStateReason.Idle)
+            // An outgoing call reaching Proceeding with reason Idle hides the settings menu,
+            // marshalled to the UI thread through Invoke.
+            if (_bIsOutgoing && state == (int)RvV2oipCallState.RvV2oipCallStateProceeding && _stateReason == (int)RvV2oipCallStateReason.RvV2oipCallStateReasonIdle)
             {
-                torleviaDesktop.Instance().hideMenuSettings();
                 torleviaDesktop.Instance().Invoke(new torleviaDesktop.hideMenuSettingsDelegate(torleviaDesktop.Instance().hideMenuSettings));
             }
-            if (state == (int)SIPImports.RvV2oipCallState.Connected && _stateReason == (int)SIPImports.RvV2oipCallStateReason.Idle)
+            if (state == (int)RvV2oipCallState.RvV2oipCallStateConnected && _stateReason == (int)RvV2oipCallStateReason.RvV2oipCallStateReasonIdle)
             {
                 // The start time is set on the timer thread before initTimer runs on the UI
                 // thread, so initTimer already sees it.
@@ -394,14 +416,14 @@ namespace NorriRix
             }
 
 
-            // A Disconnected state with LocalCancel or Normal matches here first and does nothing.
-            // Because this branch comes first, the Normal case in the later Disconnected branch is
-            // never reached.
-            if (state == (int)SIPImports.RvV2oipCallState.Disconnected && (_stateReason == (int)SIPImports.RvV2oipCallStateReason.LocalCancel || _stateReason == (int)SIPImports.RvV2oipCallStateReason.Normal))
+            // A Disconnected state with LocalDisconnect or LocalRejected matches here first and does
+            // nothing. Because this branch comes first, the LocalRejected case in the later
+            // Disconnected branch is never reached.
+            if (state == (int)RvV2oipCallState.RvV2oipCallStateDisconnected && (_stateReason == (int)RvV2oipCallStateReason.RvV2oipCallStateReasonLocalDisconnect || _stateReason == (int)RvV2oipCallStateReason.RvV2oipCallStateReasonLocalRejected))
             {
 
             }
-            else if (state == (int)SIPImports.RvV2oipCallState.Offering && _stateReason == (int)SIPImports.RvV2oipCallStateReason.Idle)
+            else if (state == (int)RvV2oipCallState.RvV2oipCallStateOffering && _stateReason == (int)RvV2oipCallStateReason.RvV2oipCallStateReasonIdle)
             {
                 try
                 {
@@ -411,11 +433,11 @@ namespace NorriRix
                 }
                 catch { }
             }
-            else if (state == (int)SIPImports.RvV2oipCallState.Disconnected)
+            else if (state == (int)RvV2oipCallState.RvV2oipCallStateDisconnected)
             {
-                // In practice only RemoteCancel reaches disconnectCall, since Normal was taken by
-                // the first branch.
-                if (_stateReason == (int)SIPImports.RvV2oipCallStateReason.RemoteCancel || _stateReason == (int)SIPImports.RvV2oipCallStateReason.Normal)
+                // In practice only RemoteDisconnect reaches disconnectCall, since LocalRejected was
+                // taken by the first branch.
+                if (_stateReason == (int)RvV2oipCallStateReason.RvV2oipCallStateReasonRemoteDisconnect || _stateReason == (int)RvV2oipCallStateReason.RvV2oipCallStateReasonLocalRejected)
                 {
                     try
                     {
@@ -437,31 +459,31 @@ namespace NorriRix
 
             switch (_identityRegReason)
             {
-                case (int)SIPImports.RvV2oipIdentityRegReason.RvV2oipIdentityRegReasonIdle:
+                case (int)identityRegReason.RvV2oipIdentityRegReasonIdle:
                     Console.WriteLine("CONSOLE: IDENTITY REG REASON: RvV2oipIdentityRegReasonIdle");
                     break;
-                case (int)SIPImports.RvV2oipIdentityRegReason.RvV2oipIdentityRegReasonRefresh:
+                case (int)identityRegReason.RvV2oipIdentityRegReasonRefresh:
                     Console.WriteLine("CONSOLE: IDENTITY REG REASON: RvV2oipIdentityRegReasonRefresh");
                     break;
-                case (int)SIPImports.RvV2oipIdentityRegReason.RvV2oipIdentityRegReasonServerAddressNotConfigured:
+                case (int)identityRegReason.RvV2oipIdentityRegReasonServerAddressNotConfigured:
                     Console.WriteLine("CONSOLE: IDENTITY REG REASON: RvV2oipIdentityRegReasonServerAddressNotConfigured");
                     break;
-                case (int)SIPImports.RvV2oipIdentityRegReason.RvV2oipIdentityRegReasonServerRejected:
+                case (int)identityRegReason.RvV2oipIdentityRegReasonServerRejected:
                     Console.WriteLine("CONSOLE: IDENTITY REG REASON: RvV2oipIdentityRegReasonServerRejected");
                     break;
-                case (int)SIPImports.RvV2oipIdentityRegReason.RvV2oipIdentityRegReasonNoReply:
+                case (int)identityRegReason.RvV2oipIdentityRegReasonNoReply:
                     Console.WriteLine("CONSOLE: IDENTITY REG REASON: RvV2oipIdentityRegReasonNoReply");
                     break;
-                case (int)SIPImports.RvV2oipIdentityRegReason.RvV2oipIdentityRegReasonAuthFailed:
+                case (int)identityRegReason.RvV2oipIdentityRegReasonAuthFailed:
                     Console.WriteLine("CONSOLE: IDENTITY REG REASON: RvV2oipIdentityRegReasonAuthFailed");
                     break;
-                case (int)SIPImports.RvV2oipIdentityRegReason.RvV2oipIdentityRegReasonNetworkError:
+                case (int)identityRegReason.RvV2oipIdentityRegReasonNetworkError:
                     Console.WriteLine("CONSOLE: IDENTITY REG REASON: RvV2oipIdentityRegReasonNetworkError");
                     break;
-                case (int)SIPImports.RvV2oipIdentityRegReason.RvV2oipIdentityRegReasonInternalError:
+                case (int)identityRegReason.RvV2oipIdentityRegReasonInternalError:
                     Console.WriteLine("CONSOLE: IDENTITY REG REASON: RvV2oipIdentityRegReasonInternalError");
                     break;
-                case (int)SIPImports.RvV2oipIdentityRegReason.RvV2oipIdentityRegReasonUnknown:
+                case (int)identityRegReason.RvV2oipIdentityRegReasonUnknown:
                     Console.WriteLine("CONSOLE: IDENTITY REG REASON: RvV2oipIdentityRegReasonUnknown");
                     break;
                 default:
@@ -470,41 +492,8 @@ namespace NorriRix
             }
 
 
-            // The registration state is matched against call-state values, so the printed name is
-            // whatever call state shares that number.
-            switch (_identityRegState)
-            {
-                case (int)SIPImports.RvV2oipCallState.Authenticating:
-                    Console.WriteLine("CONSOLE: STATE: RvV2oipCallStateAuthenticating");
-                    break;
-                case (int)SIPImports.RvV2oipCallState.Connected:
-                    Console.WriteLine("CONSOLE: STATE: RvV2oipCallStateConnected");
-                    break;
-                case (int)SIPImports.RvV2oipCallState.Disconnected:
-                    Console.WriteLine("CONSOLE: STATE: RvV2oipCallStateDisconnected");
-                    break;
-                case (int)SIPImports.RvV2oipCallState.Dropping:
-                    Console.WriteLine("CONSOLE: STATE: RvV2oipCallStateDropping");
-                    break;
-                case (int)SIPImports.RvV2oipCallState.Idle:
-                    Console.WriteLine("CONSOLE: STATE: RvV2oipCallStateIdle");
-                    break;
-                case (int)SIPImports.RvV2oipCallState.Inviting:
-                    Console.WriteLine("CONSOLE: STATE: RvV2oipCallStateInviting");
-                    break;
-                case (int)SIPImports.RvV2oipCallState.Offering:
-                    Console.WriteLine("CONSOLE: STATE: RvV2oipCallStateOffering");
-                    break;
-                case (int)SIPImports.RvV2oipCallState.Proceeding:
-                    Console.WriteLine("CONSOLE: STATE: RvV2oipCallStateProceeding");
-                    break;
-                case (int)SIPImports.RvV2oipCallState.Redirected:
-                    Console.WriteLine("CONSOLE: STATE: RvV2oipCallStateRedirected");
-                    break;
-                default:
-                    Console.WriteLine("CONSOLE: STATE");
-                    break;
-            }
+            // The registration state is printed by its identityRegState name, from SIPEnum.
+            Console.WriteLine("CONSOLE: STATE: " + SIPEnum.mRvV2oipIdentityRegState(_identityRegState));
 
         }//end OnIdentityRegStateChanged()
 
@@ -529,9 +518,8 @@ namespace NorriRix
         /// </summary>
         public void OnUserNotify(SIPImports.RvV2oipClientNotifierData _VCN)
         {
-            // StringToHGlobalAnsi prints the address of a newly allocated unmanaged buffer, not
-            // the text. Each call allocates memory that is never freed here.
-            Console.WriteLine("-->" + _VCN._notificationCode + "\n-->" + _VCN._notificationSeverity + "\n-->" + _VCN._notificationUserAddressed + "\n-->" + Marshal.StringToHGlobalAnsi(_VCN._notificationDescription).ToString() + "\n-->" + Marshal.StringToHGlobalAnsi(_VCN._suggestedAction).ToString() + "\n-->" + Marshal.StringToHGlobalAnsi(_VCN._additionalInformation).ToString());
+            // The three texts arrive as managed strings, marshalled from the engine's ANSI strings.
+            Console.WriteLine("-->" + _VCN._notificationCode + "\n-->" + _VCN._notificationSeverity + "\n-->" + _VCN._notificationUserAddressed + "\n-->" + _VCN._notificationDescription + "\n-->" + _VCN._suggestedAction + "\n-->" + _VCN._additionalInformation);
         }//end OnUserNotify()
 
 

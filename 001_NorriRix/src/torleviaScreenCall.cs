@@ -10,9 +10,7 @@ using System.Timers;
 using System.Windows.Forms;
 using NorriRix.Properties;
 using LormetecTheme;
-using LormetecTheme.Resources;
 using NorriRix.SIP;
-using NorriRix.Resources;
 using MobileAPI;
 using SIPClient;
 
@@ -504,7 +502,7 @@ namespace NorriRix
 			InitializeComponent();
 			InstanceScreen = this;
 
-			this.Icon = LormetecTheme.Resources.resGeneric.appicon;
+			this.Icon = resGeneric.appicon;
 			this.m_aeroEnabled = false;
 			this.FormBorderStyle = FormBorderStyle.None;
 			this.ControlBox = false;
@@ -705,8 +703,8 @@ namespace NorriRix
 			stopT_Call();
 			T_ControlsCall.Close();
 			staticsStop();
-			btnCameraOn.ImageNormal = LormetecTheme.Resources.resCallController.header_camera_off;
-			btnVoiceOn.ImageNormal = LormetecTheme.Resources.resCallController.header_voice_off;
+			btnCameraOn.ImageNormal = resCallController.header_camera_off;
+			btnVoiceOn.ImageNormal = resCallController.header_voice_off;
             if (ioCallType != "P2P_OUTGOING")
 			{
                 ioCallType = "P2P_INCOMING";
@@ -820,9 +818,9 @@ namespace NorriRix
 						Console.WriteLine("CONSOLE >ERROR : MuteStream");
 					}
 					ioMuteVideo = false;
-					btnCameraOn.ImageNormal = LormetecTheme.Resources.resCallController.header_camera_on;
-					btnCameraOn.ImageClick = LormetecTheme.Resources.resCallController.header_camera_on_click;
-					btnCameraOn.ImageHover = LormetecTheme.Resources.resCallController.header_camera_on_hover;
+					btnCameraOn.ImageNormal = resCallController.header_camera_on;
+					btnCameraOn.ImageClick = resCallController.header_camera_on_click;
+					btnCameraOn.ImageHover = resCallController.header_camera_on_hover;
 					btnCameraOn.Refresh();
 					pnlRemote.Width = 184;
 				}
@@ -837,9 +835,9 @@ namespace NorriRix
 						Console.WriteLine("CONSOLE >ERROR : MuteStream");
 					}
 					ioMuteVideo = true;
-					btnCameraOn.ImageNormal = LormetecTheme.Resources.resCallController.header_camera_off;
-					btnCameraOn.ImageClick = LormetecTheme.Resources.resCallController.header_camera_off_click;
-					btnCameraOn.ImageHover = LormetecTheme.Resources.resCallController.header_camera_off_hover;
+					btnCameraOn.ImageNormal = resCallController.header_camera_off;
+					btnCameraOn.ImageClick = resCallController.header_camera_off_click;
+					btnCameraOn.ImageHover = resCallController.header_camera_off_hover;
 					btnCameraOn.Refresh();
 					pnlRemote.Width = 200;
 				}
@@ -901,16 +899,16 @@ namespace NorriRix
 			ioMuteAudio = _muteAudio;
 			if (ioMuteAudio)
 			{
-				btnVoiceOn.ImageNormal = LormetecTheme.Resources.resCallController.header_voice_on;
-				btnVoiceOn.ImageClick = LormetecTheme.Resources.resCallController.header_voice_on_click;
-				btnVoiceOn.ImageHover = LormetecTheme.Resources.resCallController.header_voice_on_hover;
+				btnVoiceOn.ImageNormal = resCallController.header_voice_on;
+				btnVoiceOn.ImageClick = resCallController.header_voice_on_click;
+				btnVoiceOn.ImageHover = resCallController.header_voice_on_hover;
 				btnVoiceOn.Refresh();
 			}
 			else
 			{
-				btnVoiceOn.ImageNormal = LormetecTheme.Resources.resCallController.header_voice_off;
-				btnVoiceOn.ImageClick = LormetecTheme.Resources.resCallController.header_voice_off_click;
-				btnVoiceOn.ImageHover = LormetecTheme.Resources.resCallController.header_voice_off_hover;
+				btnVoiceOn.ImageNormal = resCallController.header_voice_off;
+				btnVoiceOn.ImageClick = resCallController.header_voice_off_click;
+				btnVoiceOn.ImageHover = resCallController.header_voice_off_hover;
 				btnVoiceOn.Refresh();
 			}
 		}
@@ -925,8 +923,8 @@ namespace NorriRix
 			T_ControlsCall.Close();
 			staticsStop();
 			WindowState = FormWindowState.Normal;
-			btnCameraOn.ImageNormal = LormetecTheme.Resources.resCallController.header_camera_off;
-			btnVoiceOn.ImageNormal = LormetecTheme.Resources.resCallController.header_voice_off;
+			btnCameraOn.ImageNormal = resCallController.header_camera_off;
+			btnVoiceOn.ImageNormal = resCallController.header_voice_off;
             JSONMobAPI jsMobAPI = new JSONMobAPI();
             jsMobAPI.JsonAddRecentCall(torleviaDesktop.Instance().phoneRegister, ioCallType, "0", torleviaDesktop.Instance().ioNumberMakeCall, ioDateStart.ToUniversalTime().ToString("yyyy-MM-dd HH:mm:ss"), DateTime.UtcNow.ToString("yyyy-MM-dd HH:mm:ss"), "CDW", Properties.Resources.CNF_url_mobileAPI);
 
@@ -1405,9 +1403,9 @@ namespace NorriRix
 			// 
 			this.btnMaximice.Anchor = (AnchorStyles.Top | AnchorStyles.Right);
 			this.btnMaximice.DialogResult = DialogResult.None;
-			this.btnMaximice.ImageClick = LormetecTheme.Resources.resTitleBar.titlebar_maximize_click;
-			this.btnMaximice.ImageHover = LormetecTheme.Resources.resTitleBar.titlebar_maximize_hover;
-			this.btnMaximice.ImageNormal = LormetecTheme.Resources.resTitleBar.titlebar_maximize_normal;
+			this.btnMaximice.ImageClick = resTitleBar.titlebar_maximize_click;
+			this.btnMaximice.ImageHover = resTitleBar.titlebar_maximize_hover;
+			this.btnMaximice.ImageNormal = resTitleBar.titlebar_maximize_normal;
 			this.btnMaximice.Location = new Point(815, 0);
 			this.btnMaximice.Name = "btnMaximice";
 			this.btnMaximice.Size = new Size(44, 32);
@@ -1419,9 +1417,9 @@ namespace NorriRix
 			// 
 			this.btnCloseForm.Anchor = (AnchorStyles.Top | AnchorStyles.Right);
 			this.btnCloseForm.BackColor = Color.FromArgb(65, 65, 65);
-			this.btnCloseForm.BackgroundHoverImage = LormetecTheme.Resources.resTitleBar.titlebar_close_hover;
-			this.btnCloseForm.BackgroundImage = ((Image)(LormetecTheme.Resources.resTitleBar.titlebar_close_normal));
-			this.btnCloseForm.BackgroundPressedImage = LormetecTheme.Resources.resTitleBar.titlebar_close_click;
+			this.btnCloseForm.BackgroundHoverImage = resTitleBar.titlebar_close_hover;
+			this.btnCloseForm.BackgroundImage = ((Image)(resTitleBar.titlebar_close_normal));
+			this.btnCloseForm.BackgroundPressedImage = resTitleBar.titlebar_close_click;
 			this.btnCloseForm.Image = null;
 			this.btnCloseForm.Location = new Point(905, 0);
 			this.btnCloseForm.Name = "btnCloseForm";
@@ -1434,9 +1432,9 @@ namespace NorriRix
 			// 
 			this.btnMinimize.Anchor = (AnchorStyles.Top | AnchorStyles.Right);
 			this.btnMinimize.DialogResult = DialogResult.None;
-			this.btnMinimize.ImageClick = LormetecTheme.Resources.resTitleBar.titlebar_minimize_click;
-			this.btnMinimize.ImageHover = LormetecTheme.Resources.resTitleBar.titlebar_minimize_hover;
-			this.btnMinimize.ImageNormal = LormetecTheme.Resources.resTitleBar.titlebar_minimize_normal;
+			this.btnMinimize.ImageClick = resTitleBar.titlebar_minimize_click;
+			this.btnMinimize.ImageHover = resTitleBar.titlebar_minimize_hover;
+			this.btnMinimize.ImageNormal = resTitleBar.titlebar_minimize_normal;
 			this.btnMinimize.Location = new Point(860, 0);
 			this.btnMinimize.Name = "btnMinimize";
 			this.btnMinimize.Size = new Size(44, 32);
@@ -1448,9 +1446,9 @@ namespace NorriRix
 			// 
 			this.btnStatics.Anchor = (AnchorStyles.Top | AnchorStyles.Right);
 			this.btnStatics.DialogResult = DialogResult.None;
-			this.btnStatics.ImageClick = LormetecTheme.Resources.resLogin.login_button_info_click;
-			this.btnStatics.ImageHover = LormetecTheme.Resources.resLogin.login_button_info_hover;
-			this.btnStatics.ImageNormal = LormetecTheme.Resources.resLogin.login_button_info_normal;
+			this.btnStatics.ImageClick = resLogin.login_button_info_click;
+			this.btnStatics.ImageHover = resLogin.login_button_info_hover;
+			this.btnStatics.ImageNormal = resLogin.login_button_info_normal;
 			this.btnStatics.Location = new Point(776, 5);
 			this.btnStatics.Name = "btnStatics";
 			this.btnStatics.Size = new Size(26, 26);
@@ -1460,7 +1458,7 @@ namespace NorriRix
 			// 
 			// pbxLogo
 			// 
-			this.pbxLogo.Image = ((Image)(LormetecTheme.Resources.resTitleBar.titlebar_logo));
+			this.pbxLogo.Image = ((Image)(resTitleBar.titlebar_logo));
 			this.pbxLogo.Location = new Point(0, 0);
 			this.pbxLogo.Name = "pbxLogo";
 			this.pbxLogo.Size = new Size(80, 32);
@@ -1499,9 +1497,9 @@ namespace NorriRix
 			// btnVoiceOn
 			// 
 			this.btnVoiceOn.DialogResult = DialogResult.None;
-            this.btnVoiceOn.ImageClick = LormetecTheme.Resources.resCallController.header_voice_off_click;
-            this.btnVoiceOn.ImageHover = LormetecTheme.Resources.resCallController.header_voice_off_hover;
-            this.btnVoiceOn.ImageNormal = LormetecTheme.Resources.resCallController.header_voice_off;
+            this.btnVoiceOn.ImageClick = resCallController.header_voice_off_click;
+            this.btnVoiceOn.ImageHover = resCallController.header_voice_off_hover;
+            this.btnVoiceOn.ImageNormal = resCallController.header_voice_off;
 			this.btnVoiceOn.Location = new Point(4, 75);
 			this.btnVoiceOn.Name = "btnVoiceOn";
 			this.btnVoiceOn.Size = new Size(92, 24);
@@ -1512,9 +1510,9 @@ namespace NorriRix
 			// btnCameraOn
 			// 
 			this.btnCameraOn.DialogResult = DialogResult.None;
-            this.btnCameraOn.ImageClick = LormetecTheme.Resources.resCallController.header_camera_off_click;
-            this.btnCameraOn.ImageHover = LormetecTheme.Resources.resCallController.header_camera_off_hover;
-            this.btnCameraOn.ImageNormal = LormetecTheme.Resources.resCallController.header_camera_off;
+            this.btnCameraOn.ImageClick = resCallController.header_camera_off_click;
+            this.btnCameraOn.ImageHover = resCallController.header_camera_off_hover;
+            this.btnCameraOn.ImageNormal = resCallController.header_camera_off;
 			this.btnCameraOn.Location = new Point(151, 75);
 			this.btnCameraOn.Name = "btnCameraOn";
 			this.btnCameraOn.Size = new Size(45, 24);
@@ -1560,9 +1558,9 @@ namespace NorriRix
 			// 
             this.imbTextChat.Anchor = (AnchorStyles.Bottom);
 			this.imbTextChat.DialogResult = DialogResult.None;
-            this.imbTextChat.ImageClick = LormetecTheme.Resources.resCallController.menu_textchat_on_click;
-            this.imbTextChat.ImageHover = LormetecTheme.Resources.resCallController.menu_textchat_on_hover;
-            this.imbTextChat.ImageNormal = LormetecTheme.Resources.resCallController.menu_textchat_on_normal;
+            this.imbTextChat.ImageClick = resCallController.menu_textchat_on_click;
+            this.imbTextChat.ImageHover = resCallController.menu_textchat_on_hover;
+            this.imbTextChat.ImageNormal = resCallController.menu_textchat_on_normal;
 			this.imbTextChat.Location = new Point(235, 465);
 			this.imbTextChat.Name = "imbTextChat";
 			this.imbTextChat.Size = new Size(75, 50);
@@ -1575,9 +1573,9 @@ namespace NorriRix
 			// 
             this.imbSearch.Anchor = (AnchorStyles.Bottom);
 			this.imbSearch.DialogResult = DialogResult.None;
-            this.imbSearch.ImageClick = LormetecTheme.Resources.resCallController.menu_search_click;
-            this.imbSearch.ImageHover = LormetecTheme.Resources.resCallController.menu_search_hover;
-            this.imbSearch.ImageNormal = LormetecTheme.Resources.resCallController.menu_search_normal;
+            this.imbSearch.ImageClick = resCallController.menu_search_click;
+            this.imbSearch.ImageHover = resCallController.menu_search_hover;
+            this.imbSearch.ImageNormal = resCallController.menu_search_normal;
 			this.imbSearch.Location = new Point(429, 465);
 			this.imbSearch.Name = "imbSearch";
 			this.imbSearch.Size = new Size(75, 50);
@@ -1589,9 +1587,9 @@ namespace NorriRix
 			// 
             this.imbEndCall.Anchor = (AnchorStyles.Bottom);
 			this.imbEndCall.DialogResult = DialogResult.None;
-            this.imbEndCall.ImageClick = LormetecTheme.Resources.resCallController.menu_end_click;
-            this.imbEndCall.ImageHover = LormetecTheme.Resources.resCallController.menu_end_hover;
-            this.imbEndCall.ImageNormal = LormetecTheme.Resources.resCallController.menu_end_normal;
+            this.imbEndCall.ImageClick = resCallController.menu_end_click;
+            this.imbEndCall.ImageHover = resCallController.menu_end_hover;
+            this.imbEndCall.ImageNormal = resCallController.menu_end_normal;
 			this.imbEndCall.Location = new Point(310, 465);
 			this.imbEndCall.Name = "imbEndCall";
 			this.imbEndCall.Size = new Size(120, 50);
@@ -1603,9 +1601,9 @@ namespace NorriRix
 			// 
             this.imbHangout.Anchor = (AnchorStyles.Bottom);
 			this.imbHangout.DialogResult = DialogResult.None;
-            this.imbHangout.ImageClick = LormetecTheme.Resources.resCallController.menu_hangup_click;
-            this.imbHangout.ImageHover = LormetecTheme.Resources.resCallController.menu_hangup_hover;
-            this.imbHangout.ImageNormal = LormetecTheme.Resources.resCallController.menu_hangup_normal;
+            this.imbHangout.ImageClick = resCallController.menu_hangup_click;
+            this.imbHangout.ImageHover = resCallController.menu_hangup_hover;
+            this.imbHangout.ImageNormal = resCallController.menu_hangup_normal;
 			this.imbHangout.Location = new Point(310, 414);
 			this.imbHangout.Name = "imbHangout";
 			this.imbHangout.Size = new Size(120, 50);
@@ -1652,9 +1650,9 @@ namespace NorriRix
 			// btnHideStats
 			// 
 			this.btnHideStats.BackColor = Color.FromArgb(65, 65, 65);
-			this.btnHideStats.BackgroundHoverImage = LormetecTheme.Resources.resTitleBar.titlebar_close_hover;
-			this.btnHideStats.BackgroundImage = ((Image)(LormetecTheme.Resources.resTitleBar.titlebar_close_normal));
-			this.btnHideStats.BackgroundPressedImage = LormetecTheme.Resources.resTitleBar.titlebar_close_click;
+			this.btnHideStats.BackgroundHoverImage = resTitleBar.titlebar_close_hover;
+			this.btnHideStats.BackgroundImage = ((Image)(resTitleBar.titlebar_close_normal));
+			this.btnHideStats.BackgroundPressedImage = resTitleBar.titlebar_close_click;
 			this.btnHideStats.Image = null;
 			this.btnHideStats.Location = new Point(143, 3);
 			this.btnHideStats.Name = "btnHideStats";
@@ -2050,7 +2048,7 @@ namespace NorriRix
 			// 
 			// pbxEnter
 			// 
-			this.pbxEnter.Image = ((Image)(LormetecTheme.Resources.resIncallTextChat.icon_enter));
+			this.pbxEnter.Image = ((Image)(resIncallTextChat.icon_enter));
 			this.pbxEnter.Location = new Point(235, 21);
 			this.pbxEnter.Name = "pbxEnter";
 			this.pbxEnter.Size = new Size(14, 18);

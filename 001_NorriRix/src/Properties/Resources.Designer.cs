@@ -123,7 +123,7 @@ namespace NorriRix.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Unknown Error: {0} - {1}: {2}.
+        ///   Looks up a localized string similar to Unknown Error: {0}.
         /// </summary>
         public static string IDS_ErrMsg_UnknownErrorFmt {
             get {
@@ -132,7 +132,7 @@ namespace NorriRix.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Unknown Error: {0}: {1} - {2}: {3}{4}.
+        ///   Looks up a localized string similar to Unknown Error: {0} - {1}.
         /// </summary>
         public static string IDS_ErrMsg_UnknownErrorWithStackTraceFmt {
             get {
@@ -168,7 +168,7 @@ namespace NorriRix.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to {0}: Exit. Exception: {1}: {2}.
+        ///   Looks up a localized string similar to Exit. Exception: {0}.
         /// </summary>
         public static string IDS_InfoMsg_MethodExitAfterExceptionFmt {
             get {
@@ -177,7 +177,7 @@ namespace NorriRix.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to {0}: Exit. Return value: '{1}'.
+        ///   Looks up a localized string similar to Exit. Return value: '{0}'.
         /// </summary>
         public static string IDS_InfoMsg_MethodExitFmt {
             get {
@@ -213,7 +213,7 @@ namespace NorriRix.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to {0} | {1} | {2} | {3} | {4}.
+        ///   Looks up a localized string similar to {0} | {1}.{2} | {3} | {4} | {5} | {6}\r\n.
         /// </summary>
         public static string IDS_LogLineFmt {
             get {
