@@ -2100,6 +2100,7 @@ namespace NorriRix
 			this.Name = "torleviaScreenCall";
 			this.Text = "Lormetec";
 			this.FormClosing += new FormClosingEventHandler(this.torleviaScreenCall_FormClosing);
+			this.Shown += new EventHandler(this.torleviaScreenCall_Shown);
 			this.VisibleChanged += new EventHandler(this.torleviaScreenCall_VisibleChanged);
 			this.MouseDown += new MouseEventHandler(this.torleviaScreenCall_MouseDown);
 			this.MouseMove += new MouseEventHandler(this.torleviaScreenCall_MouseMove);

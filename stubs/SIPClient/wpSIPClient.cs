@@ -59,6 +59,8 @@ namespace SIPClient
 					int port;
 					if (!int.TryParse(Environment.GetEnvironmentVariable("SIPCLIENT_PORT"), out port)) port = 5070;
 					Socket s = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
+					// Mono shares ports by default; the engine's port is its own, so a taken one fails.
+					s.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, false);
 					try { s.Bind(new IPEndPoint(IPAddress.Loopback, port)); }
 					catch (Exception e)
 					{
