@@ -2,7 +2,7 @@
 // Run: mono WebApi.exe [port]  (or WEBAPI_PORT=port; default 8088). Listens on 127.0.0.1 until killed.
 // Point the program at it with http_proxy=http://127.0.0.1:PORT (its API url is compiled in);
 // requests are accepted with proxy-style absolute URIs as well as plain paths, on any path.
-// POST stores the JSON body (one recent call) in memory; GET returns all stored bodies as a JSON array.
+// POST stores the JSON body (one recent call) in memory; any other request lists them as a JSON array.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -10,8 +10,6 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
-using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
 
 namespace WebApi
 {
@@ -83,12 +81,6 @@ namespace WebApi
                     if (head == null)
                         return;
                     string[] lines = head.Split(new[] { "\r\n" }, StringSplitOptions.None);
-                    string[] requestLine = lines[0].Split(' ');
-                    if (requestLine.Length != 3)
-                    {
-                        Respond(stream, 400, "Bad Request", "{\"error\":\"bad request line\"}");
-                        return;
-                    }
                     var headers = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
                     for (int i = 1; i < lines.Length; i++)
                     {
@@ -97,52 +89,30 @@ namespace WebApi
                             headers[lines[i].Substring(0, colon).Trim()] = lines[i].Substring(colon + 1).Trim();
                     }
 
-                    string method = requestLine[0].ToUpperInvariant();
-                    if (method == "GET")
+                    if (!lines[0].StartsWith("POST ", StringComparison.OrdinalIgnoreCase))
                     {
                         string list;
                         lock (calls) { list = "[" + string.Join(",", calls) + "]"; }
-                        Respond(stream, 200, "OK", list);
+                        Respond(stream, list);
+                        return;
                     }
-                    else if (method == "POST")
+                    string value;
+                    if (headers.TryGetValue("Expect", out value) && value.Equals("100-continue", StringComparison.OrdinalIgnoreCase))
                     {
-                        string value;
-                        int length;
-                        if (!headers.TryGetValue("Content-Length", out value) || !int.TryParse(value, out length) || length < 0)
-                        {
-                            Respond(stream, 411, "Length Required", "{\"error\":\"Content-Length required\"}");
-                            return;
-                        }
-                        if (headers.TryGetValue("Expect", out value) && value.Equals("100-continue", StringComparison.OrdinalIgnoreCase))
-                        {
-                            byte[] cont = Encoding.ASCII.GetBytes("HTTP/1.1 100 Continue\r\n\r\n");
-                            stream.Write(cont, 0, cont.Length);
-                        }
-                        byte[] body = new byte[length];
-                        for (int read = 0, n; read < length; read += n)
-                        {
-                            n = stream.Read(body, read, length - read);
-                            if (n == 0)
-                                return;
-                        }
-                        string json;
-                        try
-                        {
-                            json = JToken.Parse(Encoding.UTF8.GetString(body)).ToString(Formatting.None);
-                        }
-                        catch (JsonReaderException)
-                        {
-                            Respond(stream, 400, "Bad Request", "{\"error\":\"body is not JSON\"}");
-                            return;
-                        }
-                        int count;
-                        lock (calls) { calls.Add(json); count = calls.Count; }
-                        Respond(stream, 200, "OK", "{\"status\":\"OK\",\"id\":" + count + "}");
+                        byte[] cont = Encoding.ASCII.GetBytes("HTTP/1.1 100 Continue\r\n\r\n");
+                        stream.Write(cont, 0, cont.Length);
                     }
-                    else
+                    int length = int.Parse(headers["Content-Length"]);
+                    byte[] body = new byte[length];
+                    for (int read = 0, n; read < length; read += n)
                     {
-                        Respond(stream, 405, "Method Not Allowed", "{\"error\":\"GET or POST only\"}");
+                        n = stream.Read(body, read, length - read);
+                        if (n == 0)
+                            return;
                     }
+                    int count;
+                    lock (calls) { calls.Add(Encoding.UTF8.GetString(body)); count = calls.Count; }
+                    Respond(stream, "{\"status\":\"OK\",\"id\":" + count + "}");
                 }
                 catch (IOException) { }
                 catch (SocketException) { }
@@ -164,10 +134,10 @@ namespace WebApi
             return Encoding.ASCII.GetString(head.GetBuffer(), 0, (int)head.Length - 4);
         }
 
-        private static void Respond(Stream stream, int code, string reason, string body)
+        private static void Respond(Stream stream, string body)
         {
             byte[] content = Encoding.UTF8.GetBytes(body);
-            byte[] header = Encoding.ASCII.GetBytes("HTTP/1.1 " + code + " " + reason + "\r\n"
+            byte[] header = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\n"
                 + "Content-Type: application/json; charset=utf-8\r\n"
                 + "Content-Length: " + content.Length + "\r\n"
                 + "Connection: close\r\n\r\n");
@@ -179,14 +149,7 @@ namespace WebApi
         public static void Main(string[] args)
         {
             string setting = args.Length > 0 ? args[0] : Environment.GetEnvironmentVariable("WEBAPI_PORT");
-            int port;
-            if (string.IsNullOrEmpty(setting))
-                port = 8088;
-            else if (!int.TryParse(setting, out port) || port < 0 || port > 65535)
-            {
-                Console.Error.WriteLine("Invalid port: " + setting);
-                Environment.Exit(2);
-            }
+            int port = string.IsNullOrEmpty(setting) ? 8088 : int.Parse(setting);
             var server = new WebApiServer(port);
             server.Start();
             Console.WriteLine("Listening on " + server.Url);

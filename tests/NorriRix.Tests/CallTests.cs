@@ -18,8 +18,7 @@ namespace NorriRix.Tests
         [Fact]
         public void LoginWithAnEmptyPasswordGivesAMessageAndStays()
         {
-            torleviaLogin login = Ui.Get(() => { torleviaLogin l = new torleviaLogin(); l.Show(); return l; });
-            Ui.Do(() => Ui.Field<TextBox>(login, "txtNumber").Text = "4165550000");
+            torleviaLogin login = Session.ShowLogin("4165550000", "");
             Ui.Post(() => ((IButtonControl)Ui.Field<ImageButton_Lormetec>(login, "btnLogin")).PerformClick());
 
             Assert.Equal(resEN_text.textIncorrectOrPassword, Ui.AnswerMessageBox());
@@ -33,8 +32,7 @@ namespace NorriRix.Tests
             using (UdpClient busy = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
             {
                 Environment.SetEnvironmentVariable("SIPCLIENT_PORT", ((IPEndPoint)busy.Client.LocalEndPoint).Port.ToString());
-                torleviaLogin login = Ui.Get(() => { torleviaLogin l = new torleviaLogin(); l.Show(); return l; });
-                Ui.Do(() => { Ui.Field<TextBox>(login, "txtNumber").Text = "4165550000"; Ui.Field<TextBox>(login, "txtPassword").Text = "secret"; });
+                torleviaLogin login = Session.ShowLogin("4165550000", "secret");
                 Ui.Post(() => ((IButtonControl)Ui.Field<ImageButton_Lormetec>(login, "btnLogin")).PerformClick());
 
                 Assert.Equal(resMessages.msg_error_sipconnection, Ui.AnswerMessageBox());
@@ -316,7 +314,7 @@ namespace NorriRix.Tests
                     Ui.WaitFor(() => console.ToString().Contains("-->Rx 128 kbps") && console.ToString().Contains("SIPClient < resolution"), "the notification");
                     Assert.Contains("-->12\n-->2\n-->1\n-->Low bandwidth\n-->Close other programs\n", console.ToString());
                     Assert.Contains("SIPClient < resolution 1 1 1280 0", console.ToString());
-                    Ui.WaitFor(() => !SIPControlEvents.Instance().m_Events.Any(), "the engine's events");
+                    Ui.WaitFor(() => SIPControlEvents.Instance().m_Events.Count == 0, "the engine's events");
                     lock (Ui.Errors)
                         Assert.Empty(Ui.Errors);
                 }

@@ -154,17 +154,29 @@ namespace NorriRix.Tests
         public Session(string number = "4165550000")
         {
             Environment.SetEnvironmentVariable("SIPCLIENT_PORT", Port.ToString());
-            Login = Ui.Get(() => { torleviaLogin login = new torleviaLogin(); login.Show(); return login; });
+            Login = ShowLogin(number, "secret");
             logins.Add(Login);
-            Ui.Do(() => { Ui.Field<TextBox>(Login, "txtNumber").Text = number; Ui.Field<TextBox>(Login, "txtPassword").Text = "secret"; });
             Ui.Click(Login, "btnLogin");
             Desktop = torleviaDesktop.Instance();
             Call = Ui.Field<torleviaScreenCall>(Desktop, "screenCall");
             Popup = Ui.Field<torleviaNotification>(Desktop, "notification");
             Far = new FarEnd(Port);
             Far.Send("hello");
-            Ui.WaitFor(() => !SIPControlEvents.Instance().m_Events.Any(), "the engine's events");
+            Ui.WaitFor(() => SIPControlEvents.Instance().m_Events.Count == 0, "the engine's events");
             Thread.Sleep(100);
+        }
+
+        /// <summary>A login window, shown with its two fields filled.</summary>
+        public static torleviaLogin ShowLogin(string number, string password)
+        {
+            return Ui.Get(() =>
+            {
+                torleviaLogin login = new torleviaLogin();
+                login.Show();
+                Ui.Field<TextBox>(login, "txtNumber").Text = number;
+                Ui.Field<TextBox>(login, "txtPassword").Text = password;
+                return login;
+            });
         }
 
         /// <summary>Places a call to the number and lets the far end answer with the user agent.</summary>
