@@ -299,6 +299,18 @@ namespace NorriRix.Tests
         }
 
         [Fact]
+        public void ClosingTheCallWindowEndsTheProgram()
+        {
+            using (Session s = new Session())
+            {
+                s.Answered("4165551234", "Other");
+                Ui.Do(s.Call.Close);
+
+                Ui.WaitFor(() => s.Desktop.IsDisposed && s.Login.IsDisposed, "the program to end");
+            }
+        }
+
+        [Fact]
         public void EngineNotificationsAndResolutionChangesAreHandedOn()
         {
             StringWriter console = new StringWriter();

@@ -193,7 +193,9 @@ namespace NorriRix.Tests
         {
             if (!Desktop.IsDisposed)
                 Ui.Handler(Desktop, "logoutToolStripMenuItem_Click");
-            Ui.Do(() => Login.Close());
+            else
+                Ui.Field<SIPClient.wpSIPClient>(Login, "_sip").wpUnregister();
+            Ui.Do(() => { if (!Login.IsDisposed) Login.Close(); });
             Far.Dispose();
         }
     }
