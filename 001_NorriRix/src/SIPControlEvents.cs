@@ -401,10 +401,12 @@ namespace NorriRix
             bool _bIsOutgoing = bIsOutgoing;
             int _stateReason = stateReason;
 
-            // An outgoing call reaching Proceeding with reason Idle hides the settings menu,
-            // marshalled to the UI thread through Invoke.
+            // An outgoing call reaching Proceeding with reason Idle hides the settings menu. It is
+            // called once directly on this timer thread and once marshalled to the UI thread
+            // through Invoke.
             if (_bIsOutgoing && state == (int)RvV2oipCallState.RvV2oipCallStateProceeding && _stateReason == (int)RvV2oipCallStateReason.RvV2oipCallStateReasonIdle)
             {
+                torleviaDesktop.Instance().hideMenuSettings();
                 torleviaDesktop.Instance().Invoke(new torleviaDesktop.hideMenuSettingsDelegate(torleviaDesktop.Instance().hideMenuSettings));
             }
             if (state == (int)RvV2oipCallState.RvV2oipCallStateConnected && _stateReason == (int)RvV2oipCallStateReason.RvV2oipCallStateReasonIdle)

@@ -338,6 +338,33 @@ namespace NorriRix.Tests
         }
 
         [Fact]
+        public void EngineEventsFromSeveralThreadsAreAllReplayed()
+        {
+            StringWriter console = new StringWriter();
+            TextWriter original = Console.Out;
+            Console.SetOut(TextWriter.Synchronized(console));
+            try
+            {
+                SIPControlEvents events = new SIPControlEvents();
+                Thread[] engineThreads = Enumerable.Range(0, 6).Select(t => new Thread(() =>
+                {
+                    for (int i = 0; i < 25; i++)
+                        events.CAlogs("replayed " + t + "-" + i);
+                })).ToArray();
+                Array.ForEach(engineThreads, t => t.Start());
+                Array.ForEach(engineThreads, t => t.Join());
+
+                Ui.WaitFor(() => events.m_Events.Count == 0, "the events", 15000);
+                Thread.Sleep(200);
+                Assert.Equal(150, console.ToString().Split('\n').Count(line => line.StartsWith("replayed ")));
+            }
+            finally
+            {
+                Console.SetOut(original);
+            }
+        }
+
+        [Fact]
         public void LogOutUnregistersClosesTheCallWindowAndGoesBackToLogin()
         {
             Session s = new Session();
