@@ -16,28 +16,22 @@ namespace NorriRix.Tests
     public class CallTests
     {
         [Fact]
-        public void LoginWithAnEmptyPasswordGivesAMessageAndStays()
+        public void LoginFailuresGiveTheirMessageAndTheWindowStays()
         {
-            torleviaLogin login = Session.ShowLogin("4165550000", "");
-            Ui.Post(() => ((IButtonControl)Ui.Field<ImageButton_Lormetec>(login, "btnLogin")).PerformClick());
+            Action<string, string> fails = (password, message) =>
+            {
+                torleviaLogin login = Session.ShowLogin("4165550000", password);
+                Ui.Post(() => ((IButtonControl)Ui.Field<ImageButton_Lormetec>(login, "btnLogin")).PerformClick());
 
-            Assert.Equal(resEN_text.textIncorrectOrPassword, Ui.AnswerMessageBox());
-            Assert.True(Ui.Get(() => login.Visible));
-            Ui.Do(login.Close);
-        }
-
-        [Fact]
-        public void LoginOnABusyPortGivesTheConnectionMessageAndStays()
-        {
+                Assert.Equal(message, Ui.AnswerMessageBox());
+                Assert.True(Ui.Get(() => login.Visible));
+                Ui.Do(login.Close);
+            };
+            fails("", resEN_text.textIncorrectOrPassword);
             using (UdpClient busy = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
             {
                 Environment.SetEnvironmentVariable("SIPCLIENT_PORT", ((IPEndPoint)busy.Client.LocalEndPoint).Port.ToString());
-                torleviaLogin login = Session.ShowLogin("4165550000", "secret");
-                Ui.Post(() => ((IButtonControl)Ui.Field<ImageButton_Lormetec>(login, "btnLogin")).PerformClick());
-
-                Assert.Equal(resMessages.msg_error_sipconnection, Ui.AnswerMessageBox());
-                Assert.True(Ui.Get(() => login.Visible));
-                Ui.Do(login.Close);
+                fails("secret", resMessages.msg_error_sipconnection);
             }
         }
 
