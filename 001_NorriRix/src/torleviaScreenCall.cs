@@ -1216,11 +1216,11 @@ namespace NorriRix
 
 		/// <summary>
 		/// Invoke runs UpdateText on the UI thread and blocks the caller until it finishes. It
-		/// needs the panel's handle to exist.
+		/// goes through the call window, whose handle exists before the panel's.
 		/// </summary>
 		public void chatReceiveMessage(String msg)
 		{
-			 flpTextChat.Invoke(new UpdateChatCallback(this.UpdateText), new object[] { msg });
+			 this.Invoke(new UpdateChatCallback(this.UpdateText), new object[] { msg });
 		}
 		
 		/// <summary>

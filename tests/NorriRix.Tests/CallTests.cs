@@ -221,7 +221,7 @@ namespace NorriRix.Tests
         }
 
         [Fact]
-        public void ChatSendsNonBlankTextAndShowsWhatArrives()
+        public void ChatOpensAtTheSecondMessageSendsNonBlankTextAndKeepsEventsFlowing()
         {
             using (Session s = new Session())
             {
@@ -229,13 +229,25 @@ namespace NorriRix.Tests
                 s.Far.Expect("INFO");
                 FlowLayoutPanel chat = Ui.Field<FlowLayoutPanel>(s.Call, "flpTextChat");
                 TextBox text = Ui.Field<TextBox>(s.Call, "txtInsertText");
-                Ui.Handler(s.Call, "imbTextChat_Click");
-                Assert.True(Ui.Get(() => chat.Visible));
+                s.Far.Send("message one");
+                s.Far.Send("message two");
+                Ui.WaitFor(() => chat.Controls.Count == 2, "two messages");
+                // The panel's window is made on the UI thread, or it never paints.
+                Assert.True(Ui.Get(() => chat.Visible && !chat.InvokeRequired));
+
+                Ui.WaitFor(() => !Ui.Field<Panel>(s.Call, "pnlIncalls").Visible, "the controls to hide", 6000);
+                s.Far.Send("message hello back");
+                Ui.WaitFor(() => chat.Controls.Count == 3, "a message after the controls hid");
+                Label received = Ui.Get(() => (Label)chat.Controls[2]);
+                Assert.Equal("hello back", Ui.Get(() => received.Text));
+                Ui.Do(() => typeof(torleviaScreenCall).GetMethod("labelChat_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(s.Call, new object[] { received, new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0) }));
+                Assert.Equal("hello back", s.Call.ioClipboard);
 
                 Ui.Do(() => text.Text = "   ");
                 Ui.Handler(s.Call, "txtInsertText_KeyDown", new KeyEventArgs(Keys.Return));
                 Ui.Handler(s.Call, "pbxEnter_Click");
-                Assert.Equal(0, Ui.Get(() => chat.Controls.Count));
+                Assert.Equal(3, Ui.Get(() => chat.Controls.Count));
 
                 Ui.Do(() => text.Text = "hello by enter");
                 Ui.Handler(s.Call, "txtInsertText_KeyDown", new KeyEventArgs(Keys.Return));
@@ -245,16 +257,15 @@ namespace NorriRix.Tests
                 Assert.Equal("MESSAGE hello by icon", s.Far.Expect("MESSAGE"));
                 Assert.Equal("", Ui.Get(() => text.Text));
 
-                s.Far.Send("message hello back");
-                Ui.WaitFor(() => chat.Controls.Count == 3, "the message");
-                Label received = Ui.Get(() => (Label)chat.Controls[2]);
-                Assert.Equal("hello back", Ui.Get(() => received.Text));
-                Ui.Do(() => typeof(torleviaScreenCall).GetMethod("labelChat_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(s.Call, new object[] { received, new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0) }));
-                Assert.Equal("hello back", s.Call.ioClipboard);
-
                 Ui.Handler(s.Call, "imbTextChat_Click");
                 Assert.False(Ui.Get(() => chat.Visible));
+
+                Ui.Handler(s.Call, "imbEndCall_Click");
+                s.Answered("4165551234", "Lormetec");
+                s.Far.Send("message again");
+                Ui.WaitFor(() => chat.Controls.Count == 1, "a message in the second call");
+                s.Far.Send("hangup");
+                Ui.WaitFor(() => s.Desktop.Visible && !s.Call.Visible, "the main window after the far end hangs up");
             }
         }
 
