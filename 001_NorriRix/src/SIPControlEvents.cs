@@ -77,7 +77,8 @@ namespace NorriRix
         internal Queue<SimpleClientEventData> m_Events = new Queue<SimpleClientEventData>();
 
         /// <summary>
-        /// Only the field is shown here; the dispatch path takes its lock on m_Events instead.
+        /// Held by the dispatch path for a whole tick, so events are handled one at a time and in
+        /// queue order even when a handler outlasts the 50 ms period.
         /// </summary>
         internal object GUILock = string.Empty;
 
@@ -97,33 +98,37 @@ namespace NorriRix
         /// </summary>
         public void EventsDispatcherProc(object args)
         {
-            // The dequeue happens under the lock, but the handler runs outside it, so a slow
-            // handler never blocks producers from enqueuing.
-            SimpleClientEventData simpleClientEvent = null;
-            lock (m_Events)
+            // The dequeue happens under the lock on m_Events, but the handler runs outside it, so
+            // a slow handler never blocks producers from enqueuing. GUILock keeps a later tick
+            // from dequeuing until this one's handler has returned.
+            lock (GUILock)
             {
-                if (m_Events.Count > 0)
+                SimpleClientEventData simpleClientEvent = null;
+                lock (m_Events)
                 {
-                    // One event per timer tick: with a 50 ms period, a burst of 10 events takes
-                    // about half a second to drain.
-                    simpleClientEvent = m_Events.Dequeue();
-
-                    //stop events dispatcher if no events pending
-                    if (m_Events.Count == 0)
+                    if (m_Events.Count > 0)
                     {
-                        // StopEventDispatcher clears the queue, which is empty here because
-                        // producers enqueue under the same lock. It is called inside the lock on
-                        // m_Events; re-entering that lock is allowed because Monitor is reentrant
-                        // on the same thread.
-                        StopEventDispatcher();
+                        // One event per timer tick: with a 50 ms period, a burst of 10 events takes
+                        // about half a second to drain.
+                        simpleClientEvent = m_Events.Dequeue();
+
+                        //stop events dispatcher if no events pending
+                        if (m_Events.Count == 0)
+                        {
+                            // StopEventDispatcher clears the queue, which is empty here because
+                            // producers enqueue under the same lock. It is called inside the lock on
+                            // m_Events; re-entering that lock is allowed because Monitor is reentrant
+                            // on the same thread.
+                            StopEventDispatcher();
+                        }
                     }
                 }
-            }
 
-            if (simpleClientEvent != null)
-            {
-                //invoke handler
-                Invoke(simpleClientEvent.eventType, simpleClientEvent.eventParameters);
+                if (simpleClientEvent != null)
+                {
+                    //invoke handler
+                    Invoke(simpleClientEvent.eventType, simpleClientEvent.eventParameters);
+                }
             }
 
         }//end EventsDispatcherProc()
@@ -135,8 +140,8 @@ namespace NorriRix
         {
             if (m_EventsDispatcher == null)
             {
-                // A due time of 0 fires the first tick at once, then every 50 ms. Ticks may
-                // overlap on different pool threads if a handler runs longer than 50 ms.
+                // A due time of 0 fires the first tick at once, then every 50 ms. Ticks that
+                // overlap on different pool threads wait for each other on GUILock.
                 m_EventsDispatcher = new System.Threading.Timer(new System.Threading.TimerCallback(EventsDispatcherProc), this, 0, 50);
             }
         }//end StartEventDispatcher()
@@ -401,12 +406,10 @@ namespace NorriRix
             bool _bIsOutgoing = bIsOutgoing;
             int _stateReason = stateReason;
 
-            // An outgoing call reaching Proceeding with reason Idle hides the settings menu. It is
-            // called once directly on this timer thread and once marshalled to the UI thread
-            // through Invoke.
+            // An outgoing call reaching Proceeding with reason Idle hides the settings menu,
+            // marshalled to the UI thread through Invoke.
             if (_bIsOutgoing && state == (int)RvV2oipCallState.RvV2oipCallStateProceeding && _stateReason == (int)RvV2oipCallStateReason.RvV2oipCallStateReasonIdle)
             {
-                torleviaDesktop.Instance().hideMenuSettings();
                 torleviaDesktop.Instance().Invoke(new torleviaDesktop.hideMenuSettingsDelegate(torleviaDesktop.Instance().hideMenuSettings));
             }
             if (state == (int)RvV2oipCallState.RvV2oipCallStateConnected && _stateReason == (int)RvV2oipCallStateReason.RvV2oipCallStateReasonIdle)
@@ -418,10 +421,8 @@ namespace NorriRix
             }
 
 
-            // A Disconnected state with LocalDisconnect or LocalRejected matches here first and does
-            // nothing. Because this branch comes first, the LocalRejected case in the later
-            // Disconnected branch is never reached.
-            if (state == (int)RvV2oipCallState.RvV2oipCallStateDisconnected && (_stateReason == (int)RvV2oipCallStateReason.RvV2oipCallStateReasonLocalDisconnect || _stateReason == (int)RvV2oipCallStateReason.RvV2oipCallStateReasonLocalRejected))
+            // A Disconnected state with LocalDisconnect matches here first and does nothing.
+            if (state == (int)RvV2oipCallState.RvV2oipCallStateDisconnected && _stateReason == (int)RvV2oipCallStateReason.RvV2oipCallStateReasonLocalDisconnect)
             {
 
             }
@@ -429,23 +430,21 @@ namespace NorriRix
             {
                 try
                 {
-                    // Invoke throws if the form's handle is gone; the empty catch drops that and
-                    // any exception from the handler itself.
+                    // Invoke throws if the form's handle is gone; the catch writes that, or any
+                    // exception from the handler itself, to the console.
                     torleviaDesktop.Instance().Invoke(new torleviaDesktop.notifierAndShowVideoDelegate(torleviaDesktop.Instance().notifierAndShowVideo));
                 }
-                catch { }
+                catch (Exception ex) { Console.WriteLine("CONSOLE >ERROR : " + ex.Message); }
             }
             else if (state == (int)RvV2oipCallState.RvV2oipCallStateDisconnected)
             {
-                // In practice only RemoteDisconnect reaches disconnectCall, since LocalRejected was
-                // taken by the first branch.
                 if (_stateReason == (int)RvV2oipCallStateReason.RvV2oipCallStateReasonRemoteDisconnect || _stateReason == (int)RvV2oipCallStateReason.RvV2oipCallStateReasonLocalRejected)
                 {
                     try
                     {
                         torleviaDesktop.Instance().Invoke(new torleviaDesktop.disconnectCallDelegate(torleviaDesktop.Instance().disconnectCall));
                     }
-                    catch { }
+                    catch (Exception ex) { Console.WriteLine("CONSOLE >ERROR : " + ex.Message); }
                 }
             }
         }//end OnCallStateChanges()
