@@ -30,10 +30,14 @@ namespace NorriRix
             this.Top = height - this.Height;
         }
 
-        protected override void OnShown(EventArgs e)
+        /// <summary>
+        /// Shown fires on the first showing only; every showing starts the timer that hides it.
+        /// </summary>
+        protected override void OnVisibleChanged(EventArgs e)
         {
-            this.timer1.Start();
-            base.OnShown(e);
+            if (this.Visible)
+                this.timer1.Start();
+            base.OnVisibleChanged(e);
         }
 
         private void timer1_Tick(object sender, EventArgs e)
