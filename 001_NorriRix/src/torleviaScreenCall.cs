@@ -577,12 +577,14 @@ namespace NorriRix
 		
 
 		/// <summary>
-		/// The threading timer has a due time of 0, so the first tick fires at once and the label
-		/// reads 00:01 straight away. _sip must be set before this runs. Voice starts with enable
-		/// false and ioMuteAudio false.
+		/// The counters are reset before the threading timer starts. It has a due time of 0, so the
+		/// first tick fires at once and the label reads 00:01 straight away. _sip must be set before
+		/// this runs. Voice starts with enable false and ioMuteAudio false.
 		/// </summary>
 		public void initTimer()
 		{
+			sec = 0;
+			min = 0;
 			T_Calls = new System.Threading.Timer(this.EventTimerCall, this, 0, 1000);
 			torleviaDesktop.Instance().hideNotifyIcon();
 			notifyLormetec.Visible = true;
@@ -599,20 +601,20 @@ namespace NorriRix
 				IntPtr resutl = Marshal.StringToHGlobalAnsi("{\"action\":\"voice\", \"data\":{\"enable\":false}}");
 				sbyte* paramSend = (sbyte*)resutl.ToPointer();
 				_sip.wpSendINFO(paramSend);
+				Marshal.FreeHGlobal(resutl);
 				Console.WriteLine("CONSOLE > INFO : MuteStream");
 				ioMuteAudio = false;
 				imageVoiceButton(ioMuteAudio);
 			}
 
-			sec = 0;
-			min = 0;
 			initTimerControlsCall();
 		}
 
 
 		/// <summary>
-		/// Runs on a thread-pool thread, once per second. After 75 ticks min is 1 and sec is 15,
-		/// which shows "01:15". PadLeft only pads, so minutes past 99 show three digits.
+		/// Runs on a thread-pool thread, once per second, and hands the label to the UI thread.
+		/// After 75 ticks min is 1 and sec is 15, which shows "01:15". PadLeft only pads, so minutes
+		/// past 99 show three digits.
 		/// </summary>
 		public void EventTimerCall(Object args)
 		{
@@ -622,28 +624,33 @@ namespace NorriRix
 				min = (min + 1);
 				sec = 0;
 			}
-			lblTimeCall.Text = min.ToString().PadLeft(2, '0') + ":" + sec.ToString().PadLeft(2, '0');
-			lblTimeCall.Refresh();
+			this.BeginInvoke(new MethodInvoker(delegate
+			{
+				lblTimeCall.Text = min.ToString().PadLeft(2, '0') + ":" + sec.ToString().PadLeft(2, '0');
+				lblTimeCall.Refresh();
+			}));
 		}
 
 		/// <summary>
-		/// Every call adds OnTimedControlCall to the same timer again. Controls hide 3000 ms after
-		/// the last start.
+		/// OnTimedControlCall is added to the timer once, whatever the number of calls. Controls hide
+		/// 3000 ms after the last start.
 		/// </summary>
 		public void initTimerControlsCall()
 		{
 			T_ControlsCall.Interval = (double)3000;
+			this.T_ControlsCall.Elapsed -= new ElapsedEventHandler(OnTimedControlCall);
 			this.T_ControlsCall.Elapsed += new ElapsedEventHandler(OnTimedControlCall);
 			T_ControlsCall.Start();
 		}
 
 		/// <summary>
-		/// Fires on a pool thread. Closing the timer after hiding makes this a one-shot.
+		/// Fires on a pool thread. Stopping the timer after hiding makes this a one-shot that the
+		/// next start runs again.
 		/// </summary>
 		public void OnTimedControlCall(object source, ElapsedEventArgs e)
 		{
 			hideControlsCall();
-			T_ControlsCall.Close();
+			T_ControlsCall.Stop();
 		}
 
 		public void resizeWindows(double percent)
@@ -701,7 +708,7 @@ namespace NorriRix
 		private void imbEndCall_Click(object sender, EventArgs e)
 		{
 			stopT_Call();
-			T_ControlsCall.Close();
+			T_ControlsCall.Stop();
 			staticsStop();
 			btnCameraOn.ImageNormal = resCallController.header_camera_off;
 			btnVoiceOn.ImageNormal = resCallController.header_voice_off;
@@ -736,6 +743,7 @@ namespace NorriRix
 		/// </summary>
 		private void btnStatics_Click(object sender, EventArgs e)
 		{
+			staticsStop();
 			pnlStats.Visible = true;
 			T_Statics = new System.Timers.Timer();
 			T_Statics.Interval = (double)1000;
@@ -875,6 +883,7 @@ namespace NorriRix
 					IntPtr resutl = Marshal.StringToHGlobalAnsi("{\"action\":\"voice\", \"data\":{\"enable\":false}}");
 					sbyte* paramSend = (sbyte*)resutl.ToPointer();
 					_sip.wpSendINFO(paramSend);
+					Marshal.FreeHGlobal(resutl);
 					Console.WriteLine("CONSOLE > INFO : MuteStream FALSE");
 					ioMuteAudio = false;
 					imageVoiceButton(ioMuteAudio);
@@ -884,6 +893,7 @@ namespace NorriRix
 					IntPtr resutl = Marshal.StringToHGlobalAnsi("{\"action\":\"voice\", \"data\":{\"enable\":true}}");
 					sbyte* paramSend = (sbyte*)resutl.ToPointer();
 					_sip.wpSendINFO(paramSend);
+					Marshal.FreeHGlobal(resutl);
 					Console.WriteLine("CONSOLE > INFO : MuteStream TRUE");
 					ioMuteAudio = true;
 					imageVoiceButton(ioMuteAudio);
@@ -914,19 +924,25 @@ namespace NorriRix
 		}
 
 		/// <summary>
-		/// Here the report has no try, so an exception skips hiding and hanging up below.
+		/// A failed report is swallowed, as in imbEndCall_Click, so hiding and the hangup still run.
 		/// ioCallType is sent unchanged.
 		/// </summary>
 		private void btnCloseForm_Click(object sender, EventArgs e)
 		{
 			stopT_Call();
-			T_ControlsCall.Close();
+			T_ControlsCall.Stop();
 			staticsStop();
 			WindowState = FormWindowState.Normal;
 			btnCameraOn.ImageNormal = resCallController.header_camera_off;
 			btnVoiceOn.ImageNormal = resCallController.header_voice_off;
+			try
+			{
             JSONMobAPI jsMobAPI = new JSONMobAPI();
             jsMobAPI.JsonAddRecentCall(torleviaDesktop.Instance().phoneRegister, ioCallType, "0", torleviaDesktop.Instance().ioNumberMakeCall, ioDateStart.ToUniversalTime().ToString("yyyy-MM-dd HH:mm:ss"), DateTime.UtcNow.ToString("yyyy-MM-dd HH:mm:ss"), "CDW", Properties.Resources.CNF_url_mobileAPI);
+			}
+			catch (Exception er) {
+				string msg = er.Message;
+			}
 
 			torleviaDesktop.Instance().hideScreenCall();
 			unsafe
@@ -952,6 +968,12 @@ namespace NorriRix
 
 		public void cleanChatControl ()
 		{
+			for (int i = flpTextChat.Controls.Count - 1; i >= 0; i--)
+			{
+				Control label = flpTextChat.Controls[i];
+				label.Dispose();
+				label.Font.Dispose();
+			}
 			flpTextChat.Controls.Clear();
 			flpTextChat.Visible = false;
 			txtInsertText.Text = "";
@@ -1068,6 +1090,7 @@ namespace NorriRix
 		/// </summary>
 		private void torleviaScreenCall_FormClosing(object sender, FormClosingEventArgs e)
 		{
+			stopT_Call();
 			if (torleviaDesktop.Instance().isLogout == false)
 			{
 				Application.ExitThread();
@@ -1125,6 +1148,7 @@ namespace NorriRix
 					{
 						Console.WriteLine("/nSEND---");
 					}
+					Marshal.FreeHGlobal(resutl);
 					label = new Label();
 					label.ForeColor = Color.FromArgb(202, 202, 202);
 					label.Text = txtInsertText.Text;
@@ -1162,6 +1186,7 @@ namespace NorriRix
 					{
 						Console.WriteLine("/nSEND---");
 					}
+					Marshal.FreeHGlobal(resutl);
 					label = new Label();
 					label.ForeColor = Color.FromArgb(202, 202, 202);
 					label.Text = txtInsertText.Text;
@@ -1185,9 +1210,8 @@ namespace NorriRix
 		}
 
 		/// <summary>
-		/// Incoming text is green and sent text grey. The panel opens by itself only while hidden
-		/// and once it holds at least two messages, so a first message on an empty panel does not
-		/// open it.
+		/// Incoming text is green and sent text grey. The panel opens by itself while hidden, so a
+		/// first message on an empty panel opens it.
 		/// </summary>
 		private void UpdateText(String text)
 		{
@@ -1206,7 +1230,7 @@ namespace NorriRix
 			label.MouseHover += new EventHandler(labelChat_MouseHover);
 			label.MouseLeave += new EventHandler(labelChat_MouseLeave);
 			flpTextChat.Controls.Add(label);
-			if ((flpTextChat.Visible == false) && (flpTextChat.Controls.Count > 1))
+			if ((flpTextChat.Visible == false) && (flpTextChat.Controls.Count > 0))
 			{
 				pnlInsertText.Visible = true;
 				flpTextChat.Visible = true;
@@ -1230,7 +1254,11 @@ namespace NorriRix
 		private void pnlInsertText_Paint(object sender, PaintEventArgs e)
 		{
 			base.OnPaint(e);
-			e.Graphics.DrawRectangle(new Pen(new SolidBrush(Color.FromArgb(117, 211, 255)), 3), e.ClipRectangle);
+			using (SolidBrush brush = new SolidBrush(Color.FromArgb(117, 211, 255)))
+			using (Pen pen = new Pen(brush, 3))
+			{
+				e.Graphics.DrawRectangle(pen, e.ClipRectangle);
+			}
 		}
 		private void toolTipInfo_Draw(object sender, DrawToolTipEventArgs e)
 		{
