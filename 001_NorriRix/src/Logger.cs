@@ -153,7 +153,7 @@ namespace NorriRix
             // a line always agree.
             DateTime now = DateTime.Now;
             String finalMsg = String.Format(NorriRix.Properties.Resources.IDS_LogLineFmt,
-                Thread.CurrentThread.ManagedThreadId, now.ToString("dd-MM-yyyy hh:mm:ss"), now.Millisecond,
+                Thread.CurrentThread.ManagedThreadId, now.ToString("dd-MM-yyyy HH:mm:ss"), now.Millisecond,
                 msgType, className, methodName, message);
             try
             {
@@ -183,10 +183,11 @@ namespace NorriRix
                 string logfn = String.Format(NorriRix.Properties.Resources.IDS_LogFileNameFmt, DateTime.Now.ToString("d"));
 
                 // Read the invalid characters of the operating system
-                // and remove it to create the valid log file name.
+                // and replace them with '-' to create the valid log file name, so that dates whose
+                // digits run together, such as 1/12 and 11/2, still name different files.
 
                 foreach (char invalidchar in System.IO.Path.GetInvalidFileNameChars())
-                    logfn = logfn.Replace(invalidchar.ToString(), string.Empty);
+                    logfn = logfn.Replace(invalidchar.ToString(), "-");
 
 
 

@@ -59,6 +59,7 @@ namespace NorriRix
                 else
                 {
                     RunLogin();
+                    win_sparkle_cleanup();
                 }
             }
 

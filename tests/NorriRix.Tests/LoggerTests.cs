@@ -76,7 +76,7 @@ namespace NorriRix.Tests
             torleviaLogger.LogPath = folder;
             torleviaLogger.LogErr(GetType(), MethodBase.GetCurrentMethod(), "daily");
 
-            string name = "LogFile" + DateTime.Now.ToString("d").Replace("/", "") + ".txt";
+            string name = "LogFile" + DateTime.Now.ToString("d").Replace("/", "-") + ".txt";
             Assert.Contains("daily", File.ReadAllText(Path.Combine(folder, name)));
         }
 
