@@ -72,6 +72,8 @@ namespace NorriRix.Tests
                 Assert.True(Ui.Get(() => s.Call.Visible && !s.Desktop.Visible));
                 Assert.Equal("(416) 555-1234", Ui.Get(() => s.Call.ioCallNumber));
                 Assert.False(Ui.Get(() => Ui.Field<Label>(s.Call, "lblTimeCall").Visible));
+                bool offUiThread = false;
+                Ui.Do(() => Ui.Field<Label>(s.Call, "lblTimeCall").TextChanged += (o, e) => offUiThread |= ((Control)o).InvokeRequired);
 
                 s.Far.Send("answer Other");
                 Ui.WaitFor(() => Ui.Field<Label>(s.Call, "lblTimeCall").Visible, "the call timer");
@@ -79,6 +81,7 @@ namespace NorriRix.Tests
                 Assert.True(Ui.Get(() => Ui.Field<ImageButton_Lormetec>(s.Call, "btnCameraOn").Visible));
                 Assert.Contains("\"enable\":false", s.Far.Expect("INFO"));
                 Ui.WaitFor(() => Ui.Field<Label>(s.Call, "lblTimeCall").Text == "00:02", "two seconds on the timer");
+                Assert.False(offUiThread);
             }
         }
 
@@ -115,6 +118,8 @@ namespace NorriRix.Tests
 
                 s.Far.Send("call 4165551234");
                 Ui.WaitFor(() => s.Popup.Visible, "the pop-up");
+                // Shown a second time, it still starts the timer that hides it.
+                Assert.True(Ui.Get(() => Ui.Field<System.Windows.Forms.Timer>(s.Popup, "timer1").Enabled));
                 Ui.Click(s.Popup, "btnCloseForm");
                 Assert.False(Ui.Get(() => s.Popup.Visible));
             }
@@ -140,6 +145,13 @@ namespace NorriRix.Tests
                     Assert.Equal("4165550000", (string)call["phoneRegister"]);
                     Assert.Equal("4165551234", (string)call["remoteNumber"]);
                     Assert.Equal("P2P_OUTGOING", (string)call["callType"]);
+
+                    // The window's close button hangs up too, even with the web API down.
+                    api.Stop();
+                    s.Answered("4165551234", "Other");
+                    Ui.Click(s.Call, "btnCloseForm");
+                    s.Far.Expect("HANGUP");
+                    Assert.True(Ui.Get(() => s.Desktop.Visible && !s.Call.Visible));
                 }
             }
             finally
@@ -221,7 +233,7 @@ namespace NorriRix.Tests
         }
 
         [Fact]
-        public void ChatOpensAtTheSecondMessageSendsNonBlankTextAndKeepsEventsFlowing()
+        public void ChatOpensAtTheFirstMessageSendsNonBlankTextAndKeepsEventsFlowing()
         {
             using (Session s = new Session())
             {
@@ -230,10 +242,11 @@ namespace NorriRix.Tests
                 FlowLayoutPanel chat = Ui.Field<FlowLayoutPanel>(s.Call, "flpTextChat");
                 TextBox text = Ui.Field<TextBox>(s.Call, "txtInsertText");
                 s.Far.Send("message one");
-                s.Far.Send("message two");
-                Ui.WaitFor(() => chat.Controls.Count == 2, "two messages");
+                Ui.WaitFor(() => chat.Controls.Count == 1, "the first message");
                 // The panel's window is made on the UI thread, or it never paints.
                 Assert.True(Ui.Get(() => chat.Visible && !chat.InvokeRequired));
+                s.Far.Send("message two");
+                Ui.WaitFor(() => chat.Controls.Count == 2, "two messages");
 
                 Ui.WaitFor(() => !Ui.Field<Panel>(s.Call, "pnlIncalls").Visible, "the controls to hide", 6000);
                 s.Far.Send("message hello back");
@@ -334,6 +347,13 @@ namespace NorriRix.Tests
                     Ui.WaitFor(() => SIPControlEvents.Instance().m_Events.Count == 0, "the engine's events");
                     lock (Ui.Errors)
                         Assert.Empty(Ui.Errors);
+
+                    // A handler held up on a busy UI thread keeps the next event waiting.
+                    Ui.Post(() => Thread.Sleep(500));
+                    SIPControlEvents.Instance().ReceivedMESSAGE("held up");
+                    SIPControlEvents.Instance().CAlogs("after it");
+                    Ui.WaitFor(() => console.ToString().Contains("MESSAGE : held up") && console.ToString().Contains("after it"), "both events");
+                    Assert.True(console.ToString().IndexOf("MESSAGE : held up") < console.ToString().IndexOf("after it"));
                 }
             }
             finally
