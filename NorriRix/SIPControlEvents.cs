@@ -536,7 +536,7 @@ namespace NorriRix
         {
 
             // This is called directly on the timer thread with the Tx and Rx stream statistics.
-            torleviaScreenCall.Instance().changeStatic(Tx, Rx);
+            torleviaScreenCall.Instance().changeStats(Tx, Rx);
 
         }//end OnGetInfo()
 

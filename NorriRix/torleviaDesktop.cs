@@ -110,7 +110,7 @@ namespace NorriRix
 			notifyIcon.Visible = false;
 		}
 
-		public void notifiIconScreenCall()
+		public void notifyIconScreenCall()
 		{
 			screenCall.Show();
 			screenCall.WindowState = FormWindowState.Normal;
@@ -155,7 +155,7 @@ namespace NorriRix
 		{
 			notification.Hide();
 			screenCall.stopT_Call();
-			screenCall.staticsStop();
+			screenCall.statsStop();
 			screenCall.cleanChatControl();
 			hideScreenCall();
 		}

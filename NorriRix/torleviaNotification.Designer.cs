@@ -30,23 +30,23 @@ namespace NorriRix
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(torleviaNotification));
-            this.timer1 = new System.Windows.Forms.Timer(this.components);
+            this.timerHide = new System.Windows.Forms.Timer(this.components);
             this.lblTextIncoming = new System.Windows.Forms.Label();
             this.lblCallNumber = new System.Windows.Forms.Label();
             this.btnCloseForm = new LormetecTheme.ImageButton_Lormetec();
-            this.pictureBox1 = new System.Windows.Forms.PictureBox();
+            this.pbxIncoming = new System.Windows.Forms.PictureBox();
             this.btnIgnore = new LormetecTheme.ImageButton_Lormetec();
             this.btnAnswer = new LormetecTheme.ImageButton_Lormetec();
             ((System.ComponentModel.ISupportInitialize)(this.btnCloseForm)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pbxIncoming)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.btnIgnore)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.btnAnswer)).BeginInit();
             this.SuspendLayout();
             // 
-            // timer1
+            // timerHide
             // 
-            this.timer1.Interval = 10000;
-            this.timer1.Tick += new System.EventHandler(this.timer1_Tick);
+            this.timerHide.Interval = 10000;
+            this.timerHide.Tick += new System.EventHandler(this.timerHide_Tick);
             // 
             // lblTextIncoming
             // 
@@ -85,14 +85,14 @@ namespace NorriRix
             this.btnCloseForm.TabStop = false;
             this.btnCloseForm.Click += new System.EventHandler(this.btnCloseForm_Click);
             // 
-            // pictureBox1
+            // pbxIncoming
             // 
-            this.pictureBox1.Image = global::NorriRix.resNotification.NotificationIncoming;
-            this.pictureBox1.Location = new System.Drawing.Point(1, 1);
-            this.pictureBox1.Name = "pictureBox1";
-            this.pictureBox1.Size = new System.Drawing.Size(54, 54);
-            this.pictureBox1.TabIndex = 4;
-            this.pictureBox1.TabStop = false;
+            this.pbxIncoming.Image = global::NorriRix.resNotification.NotificationIncoming;
+            this.pbxIncoming.Location = new System.Drawing.Point(1, 1);
+            this.pbxIncoming.Name = "pbxIncoming";
+            this.pbxIncoming.Size = new System.Drawing.Size(54, 54);
+            this.pbxIncoming.TabIndex = 4;
+            this.pbxIncoming.TabStop = false;
             // 
             // btnIgnore
             // 
@@ -128,7 +128,7 @@ namespace NorriRix
             this.ClientSize = new System.Drawing.Size(341, 111);
             this.Controls.Add(this.lblTextIncoming);
             this.Controls.Add(this.btnCloseForm);
-            this.Controls.Add(this.pictureBox1);
+            this.Controls.Add(this.pbxIncoming);
             this.Controls.Add(this.lblCallNumber);
             this.Controls.Add(this.btnIgnore);
             this.Controls.Add(this.btnAnswer);
@@ -138,7 +138,7 @@ namespace NorriRix
             this.Text = "torleviaNotification";
             this.Load += new System.EventHandler(this.torleviaNotification_Load);
             ((System.ComponentModel.ISupportInitialize)(this.btnCloseForm)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pbxIncoming)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.btnIgnore)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.btnAnswer)).EndInit();
             this.ResumeLayout(false);
@@ -148,12 +148,12 @@ namespace NorriRix
 
         #endregion
 
-        private System.Windows.Forms.Timer timer1;
+        private System.Windows.Forms.Timer timerHide;
         private LormetecTheme.ImageButton_Lormetec btnAnswer;
         private LormetecTheme.ImageButton_Lormetec btnIgnore;
         private System.Windows.Forms.Label lblTextIncoming;
         private System.Windows.Forms.Label lblCallNumber;
-        private System.Windows.Forms.PictureBox pictureBox1;
+        private System.Windows.Forms.PictureBox pbxIncoming;
         private LormetecTheme.ImageButton_Lormetec btnCloseForm;
     }
 }

@@ -36,13 +36,13 @@ namespace NorriRix
         protected override void OnVisibleChanged(EventArgs e)
         {
             if (this.Visible)
-                this.timer1.Start();
+                this.timerHide.Start();
             base.OnVisibleChanged(e);
         }
 
-        private void timer1_Tick(object sender, EventArgs e)
+        private void timerHide_Tick(object sender, EventArgs e)
         {
-            timer1.Stop();
+            timerHide.Stop();
             this.Hide();
         }
 
@@ -52,20 +52,20 @@ namespace NorriRix
         /// </summary>
         private void btnCloseForm_Click(object sender, EventArgs e)
         {
-            timer1.Stop();
+            timerHide.Stop();
             this.Hide();
         }
 
         private void btnCallBack_Click(object sender, EventArgs e)
         {
-            timer1.Stop();
+            timerHide.Stop();
             this.Hide();
             torleviaDesktop.Instance().notifierCallBack();
         }
 
         private void btnIgnore_Click(object sender, EventArgs e)
         {
-            timer1.Stop();
+            timerHide.Stop();
             this.Hide();
             torleviaDesktop.Instance().notifierIgnore();
         }

@@ -24,7 +24,7 @@ namespace NorriRix
 		public static torleviaScreenCall InstanceScreen;
 
 		private System.Threading.Timer T_Calls;
-		private System.Timers.Timer T_Statics;
+		private System.Timers.Timer T_Stats;
 		private System.Timers.Timer T_ControlsCall = new System.Timers.Timer();
 
 		private int sec;
@@ -39,7 +39,7 @@ namespace NorriRix
 		private PictureBox pbxLogo;
 		private Panel pnlVideo;
 		private Panel pnlRemote;
-		private ImageButton_Lormetec imbHangout;
+		private ImageButton_Lormetec imbHangup;
 		private ImageButton_Lormetec imbEndCall;
 		private ImageButton_Lormetec imbSearch;
 		private ImageButton_Lormetec imbTextChat;
@@ -48,7 +48,7 @@ namespace NorriRix
 		private short minimumHeight = 26;
 		private short borderSpace = 20;
 		private short borderDiameter = 3;
-		private bool on_MinimumSize = false;
+		private bool onMinimumSize = false;
 
 		private bool onBorderRight = false;
 		private bool onBorderLeft = false;
@@ -106,13 +106,13 @@ namespace NorriRix
 		private Label lblResolutionTx;
 		private Label lblFrameRateTx;
 		private Label lblStatsTx;
-		private ImageButton_Lormetec btnStatics;
+		private ImageButton_Lormetec btnStats;
 		private bool m_aeroEnabled;
 		private ImageButton_Lormetec btnCameraOn;
 		private ImageButton_Lormetec btnVoiceOn;
 		private ButtonPictures_Lormetec btnCloseForm;
 		private ImageButton_Lormetec btnMinimize;
-		private ImageButton_Lormetec btnMaximice;
+		private ImageButton_Lormetec btnMaximize;
 		private NotifyIcon notifyLormetec;
 		private FlowLayoutPanel flpTextChat;
 		private Panel pnlInsertText;
@@ -127,7 +127,7 @@ namespace NorriRix
 		public delegate void initTimerDelegate ();
 		public delegate void UpdateChatCallback(String msg);
 		public delegate void cleanChatControlDelegate();
-		public delegate void staticsStopDelegate();
+		public delegate void statsStopDelegate();
 
 		[DllImport("user32.dll")]
 		public static extern int SendMessage (IntPtr hWnd, int Msg, int wParam, int lParam);
@@ -205,7 +205,7 @@ namespace NorriRix
 
 		public bool ioMuteAudio { get; set; }
 
-		public bool iovisibleChat { get; set; }
+		public bool ioVisibleChat { get; set; }
 		
 		[DllImport("dwmapi.dll")]
   		public static extern int DwmExtendFrameIntoClientArea( IntPtr hWnd, ref MARGINS pMarInset);
@@ -348,16 +348,16 @@ namespace NorriRix
 			if (Width <= minimumWidth)
 			{
 				Width = (minimumWidth + 5);
-				on_MinimumSize = true;
+				onMinimumSize = true;
 			}
 
 			if (Height <= minimumHeight)
 			{
 				Height = (minimumHeight + 5);
-				on_MinimumSize = true;
+				onMinimumSize = true;
 			}
 
-			if (on_MinimumSize)
+			if (onMinimumSize)
 			{
 				stopResizer();
 			}
@@ -476,7 +476,7 @@ namespace NorriRix
 
 		/// <summary>
 		/// The 300 ms sleep blocks the calling thread, which is the UI thread when called from the
-		/// mouse handlers. on_MinimumSize clears only after the sleep.
+		/// mouse handlers. onMinimumSize clears only after the sleep.
 		/// </summary>
 		private void stopResizer()
 		{
@@ -490,7 +490,7 @@ namespace NorriRix
 			movingCornerBottomLeft = false;
 			Cursor = Cursors.Default;
 			Thread.Sleep(300);
-			on_MinimumSize = false;
+			onMinimumSize = false;
 		}
 
 		/// <summary>
@@ -598,10 +598,10 @@ namespace NorriRix
 
 			unsafe
 			{
-				IntPtr resutl = Marshal.StringToHGlobalAnsi("{\"action\":\"voice\", \"data\":{\"enable\":false}}");
-				sbyte* paramSend = (sbyte*)resutl.ToPointer();
+				IntPtr buffer = Marshal.StringToHGlobalAnsi("{\"action\":\"voice\", \"data\":{\"enable\":false}}");
+				sbyte* paramSend = (sbyte*)buffer.ToPointer();
 				_sip.wpSendINFO(paramSend);
-				Marshal.FreeHGlobal(resutl);
+				Marshal.FreeHGlobal(buffer);
 				Console.WriteLine("CONSOLE > INFO : MuteStream");
 				ioMuteAudio = false;
 				imageVoiceButton(ioMuteAudio);
@@ -653,7 +653,7 @@ namespace NorriRix
 			T_ControlsCall.Stop();
 		}
 
-		public void resizeWindows(double percent)
+		public void resizeWindows(double aspect)
 		{
 			int actualHeightValue = pnlVideo.Height;
 			int actualWidthValue = pnlVideo.Width;
@@ -688,7 +688,7 @@ namespace NorriRix
 		/// <summary>
 		/// Hangs up and hides only. Timers keep their state and no call record is sent.
 		/// </summary>
-		private void imbHangout_Click(object sender, EventArgs e)
+		private void imbHangup_Click(object sender, EventArgs e)
 		{
 			unsafe
 			{
@@ -709,7 +709,7 @@ namespace NorriRix
 		{
 			stopT_Call();
 			T_ControlsCall.Stop();
-			staticsStop();
+			statsStop();
 			btnCameraOn.ImageNormal = resCallController.header_camera_off;
 			btnVoiceOn.ImageNormal = resCallController.header_voice_off;
             if (ioCallType != "P2P_OUTGOING")
@@ -739,22 +739,22 @@ namespace NorriRix
 
 		/// <summary>
 		/// Statistics are polled every 1000 ms on a pool thread. Values come back through the
-		/// callback set in OnTimedStaticsEvent.
+		/// callback set in OnTimedStatsEvent.
 		/// </summary>
-		private void btnStatics_Click(object sender, EventArgs e)
+		private void btnStats_Click(object sender, EventArgs e)
 		{
-			staticsStop();
+			statsStop();
 			pnlStats.Visible = true;
-			T_Statics = new System.Timers.Timer();
-			T_Statics.Interval = (double)1000;
-			T_Statics.Elapsed += this.OnTimedStaticsEvent;
-			T_Statics.Start();
+			T_Stats = new System.Timers.Timer();
+			T_Stats.Interval = (double)1000;
+			T_Stats.Elapsed += this.OnTimedStatsEvent;
+			T_Stats.Start();
 		}
 
 		/// <summary>
 		/// The callback is registered again before each request. wpGetInfo returns 0 on success.
 		/// </summary>
-		public void OnTimedStaticsEvent(object source, ElapsedEventArgs e)
+		public void OnTimedStatsEvent(object source, ElapsedEventArgs e)
 		{
 			using (ScopeLogger s = new ScopeLogger(this, MethodBase.GetCurrentMethod()))
 			{
@@ -778,14 +778,14 @@ namespace NorriRix
 
 		private void btnHideStats_Click(object sender, EventArgs e)
 		{
-			staticsStop();
+			statsStop();
 		}
 
 		/// <summary>
 		/// Periodic loss is shown divided by 100, so 250 shows as 2.5. ToString uses the current
 		/// culture's decimal separator.
 		/// </summary>
-		public void changeStatic(SIPImports.RvV2oipMediaStreamInfo Tx, SIPImports.RvV2oipMediaStreamInfo Rx)
+		public void changeStats(SIPImports.RvV2oipMediaStreamInfo Tx, SIPImports.RvV2oipMediaStreamInfo Rx)
 		{
 			this.lblFrameRateTxValue.Text = Tx.frameRate.ToString();
 			this.lblResolutionTxValue.Text = SIPEnum.mRvV2oipMediaVideoResolution(Tx.resolution);
@@ -880,20 +880,20 @@ namespace NorriRix
 			{
 				if (ioMuteAudio)
 				{
-					IntPtr resutl = Marshal.StringToHGlobalAnsi("{\"action\":\"voice\", \"data\":{\"enable\":false}}");
-					sbyte* paramSend = (sbyte*)resutl.ToPointer();
+					IntPtr buffer = Marshal.StringToHGlobalAnsi("{\"action\":\"voice\", \"data\":{\"enable\":false}}");
+					sbyte* paramSend = (sbyte*)buffer.ToPointer();
 					_sip.wpSendINFO(paramSend);
-					Marshal.FreeHGlobal(resutl);
+					Marshal.FreeHGlobal(buffer);
 					Console.WriteLine("CONSOLE > INFO : MuteStream FALSE");
 					ioMuteAudio = false;
 					imageVoiceButton(ioMuteAudio);
 				}
 				else
 				{
-					IntPtr resutl = Marshal.StringToHGlobalAnsi("{\"action\":\"voice\", \"data\":{\"enable\":true}}");
-					sbyte* paramSend = (sbyte*)resutl.ToPointer();
+					IntPtr buffer = Marshal.StringToHGlobalAnsi("{\"action\":\"voice\", \"data\":{\"enable\":true}}");
+					sbyte* paramSend = (sbyte*)buffer.ToPointer();
 					_sip.wpSendINFO(paramSend);
-					Marshal.FreeHGlobal(resutl);
+					Marshal.FreeHGlobal(buffer);
 					Console.WriteLine("CONSOLE > INFO : MuteStream TRUE");
 					ioMuteAudio = true;
 					imageVoiceButton(ioMuteAudio);
@@ -931,7 +931,7 @@ namespace NorriRix
 		{
 			stopT_Call();
 			T_ControlsCall.Stop();
-			staticsStop();
+			statsStop();
 			WindowState = FormWindowState.Normal;
 			btnCameraOn.ImageNormal = resCallController.header_camera_off;
 			btnVoiceOn.ImageNormal = resCallController.header_voice_off;
@@ -955,13 +955,13 @@ namespace NorriRix
 		}
 
 		/// <summary>
-		/// With stats never opened, T_Statics is null and only the panel is hidden.
+		/// With stats never opened, T_Stats is null and only the panel is hidden.
 		/// </summary>
-		public void staticsStop()
+		public void statsStop()
 		{
-			if (T_Statics != null)
+			if (T_Stats != null)
 			{
-				T_Statics.Stop();
+				T_Stats.Stop();
 			}
 			pnlStats.Visible = false;
 		}
@@ -1003,7 +1003,7 @@ namespace NorriRix
 				pnlInsertText.Visible = false;
 			}
 			imbSearch.Visible = false;
-			imbHangout.Visible = false;
+			imbHangup.Visible = false;
 		}
 
 		private void hideControlsCall()
@@ -1036,7 +1036,7 @@ namespace NorriRix
 			initTimerControlsCall();
 		}
 
-		private void btnMaximice_Click(object sender, EventArgs e)
+		private void btnMaximize_Click(object sender, EventArgs e)
 		{
 			if (WindowState == FormWindowState.Maximized)
 			{
@@ -1077,7 +1077,7 @@ namespace NorriRix
 
 		private void notifyLormetec_Click(object sender, EventArgs e)
 		{
-			torleviaDesktop.Instance().notifiIconScreenCall();
+			torleviaDesktop.Instance().notifyIconScreenCall();
 		}
 
 		public void hideNotifyIcon()
@@ -1119,13 +1119,13 @@ namespace NorriRix
 				pnlInsertText.Visible = true;
 				flpTextChat.Visible = true;
 				txtInsertText.Focus();
-				iovisibleChat = true;
+				ioVisibleChat = true;
 			}
 			else
 			{
 				pnlInsertText.Visible = false;
 				flpTextChat.Visible = false;
-				iovisibleChat = false;
+				ioVisibleChat = false;
 			}
 		}
 
@@ -1139,16 +1139,16 @@ namespace NorriRix
 			{
 				unsafe
 				{
-					IntPtr resutl;
+					IntPtr buffer;
 					sbyte* paramSend;
 					Label label;
-					resutl = Marshal.StringToHGlobalAnsi(txtInsertText.Text);
-					paramSend = (sbyte*)resutl.ToPointer();
+					buffer = Marshal.StringToHGlobalAnsi(txtInsertText.Text);
+					paramSend = (sbyte*)buffer.ToPointer();
 					if (_sip.wpSendMESSAGE(paramSend) == 0)
 					{
 						Console.WriteLine("/nSEND---");
 					}
-					Marshal.FreeHGlobal(resutl);
+					Marshal.FreeHGlobal(buffer);
 					label = new Label();
 					label.ForeColor = Color.FromArgb(202, 202, 202);
 					label.Text = txtInsertText.Text;
@@ -1177,16 +1177,16 @@ namespace NorriRix
 			{
 				unsafe
 				{
-					IntPtr resutl;
+					IntPtr buffer;
 					sbyte* paramSend;
 					Label label;
-					resutl = Marshal.StringToHGlobalAnsi(txtInsertText.Text);
-					paramSend = (sbyte*)resutl.ToPointer();
+					buffer = Marshal.StringToHGlobalAnsi(txtInsertText.Text);
+					paramSend = (sbyte*)buffer.ToPointer();
 					if (_sip.wpSendMESSAGE(paramSend) == 0)
 					{
 						Console.WriteLine("/nSEND---");
 					}
-					Marshal.FreeHGlobal(resutl);
+					Marshal.FreeHGlobal(buffer);
 					label = new Label();
 					label.ForeColor = Color.FromArgb(202, 202, 202);
 					label.Text = txtInsertText.Text;
@@ -1333,10 +1333,10 @@ namespace NorriRix
 			this.components = new Container();
 			ComponentResourceManager resources = new ComponentResourceManager(typeof(torleviaScreenCall));
 			this.pnlTitleBar = new Panel();
-			this.btnMaximice = new ImageButton_Lormetec();
+			this.btnMaximize = new ImageButton_Lormetec();
 			this.btnCloseForm = new ButtonPictures_Lormetec();
 			this.btnMinimize = new ImageButton_Lormetec();
-			this.btnStatics = new ImageButton_Lormetec();
+			this.btnStats = new ImageButton_Lormetec();
 			this.pbxLogo = new PictureBox();
 			this.pnlVideo = new Panel();
 			this.pnlIncalls = new Panel();
@@ -1348,7 +1348,7 @@ namespace NorriRix
 			this.imbTextChat = new ImageButton_Lormetec();
 			this.imbSearch = new ImageButton_Lormetec();
 			this.imbEndCall = new ImageButton_Lormetec();
-			this.imbHangout = new ImageButton_Lormetec();
+			this.imbHangup = new ImageButton_Lormetec();
 			this.pnlStats = new Panel();
 			this.pnlStatsRx = new Panel();
 			this.btnHideStats = new ButtonPictures_Lormetec();
@@ -1392,9 +1392,9 @@ namespace NorriRix
 			this.cmsChat = new ContextMenuStrip(this.components);
 			this.copyToolStripMenuItem = new ToolStripMenuItem();
 			this.pnlTitleBar.SuspendLayout();
-			((ISupportInitialize)(this.btnMaximice)).BeginInit();
+			((ISupportInitialize)(this.btnMaximize)).BeginInit();
 			((ISupportInitialize)(this.btnMinimize)).BeginInit();
-			((ISupportInitialize)(this.btnStatics)).BeginInit();
+			((ISupportInitialize)(this.btnStats)).BeginInit();
 			((ISupportInitialize)(this.pbxLogo)).BeginInit();
 			this.pnlVideo.SuspendLayout();
 			this.pnlIncalls.SuspendLayout();
@@ -1403,7 +1403,7 @@ namespace NorriRix
 			((ISupportInitialize)(this.imbTextChat)).BeginInit();
 			((ISupportInitialize)(this.imbSearch)).BeginInit();
 			((ISupportInitialize)(this.imbEndCall)).BeginInit();
-			((ISupportInitialize)(this.imbHangout)).BeginInit();
+			((ISupportInitialize)(this.imbHangup)).BeginInit();
 			this.pnlStats.SuspendLayout();
 			this.pnlStatsRx.SuspendLayout();
 			this.pnlStatsTx.SuspendLayout();
@@ -1415,10 +1415,10 @@ namespace NorriRix
 			// pnlTitleBar
 			// 
 			this.pnlTitleBar.Anchor = (AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right);
-			this.pnlTitleBar.Controls.Add(this.btnMaximice);
+			this.pnlTitleBar.Controls.Add(this.btnMaximize);
 			this.pnlTitleBar.Controls.Add(this.btnCloseForm);
 			this.pnlTitleBar.Controls.Add(this.btnMinimize);
-			this.pnlTitleBar.Controls.Add(this.btnStatics);
+			this.pnlTitleBar.Controls.Add(this.btnStats);
 			this.pnlTitleBar.Controls.Add(this.pbxLogo);
 			this.pnlTitleBar.Location = new Point(0, 0);
 			this.pnlTitleBar.Margin = new Padding(2);
@@ -1427,19 +1427,19 @@ namespace NorriRix
 			this.pnlTitleBar.TabIndex = 1;
 			this.pnlTitleBar.MouseDown += new MouseEventHandler(this.event_MouseDown);
 			// 
-			// btnMaximice
+			// btnMaximize
 			// 
-			this.btnMaximice.Anchor = (AnchorStyles.Top | AnchorStyles.Right);
-			this.btnMaximice.DialogResult = DialogResult.None;
-			this.btnMaximice.ImageClick = resTitleBar.titlebar_maximize_click;
-			this.btnMaximice.ImageHover = resTitleBar.titlebar_maximize_hover;
-			this.btnMaximice.ImageNormal = resTitleBar.titlebar_maximize_normal;
-			this.btnMaximice.Location = new Point(815, 0);
-			this.btnMaximice.Name = "btnMaximice";
-			this.btnMaximice.Size = new Size(44, 32);
-			this.btnMaximice.TabIndex = 9;
-			this.btnMaximice.TabStop = false;
-			this.btnMaximice.Click += new EventHandler(this.btnMaximice_Click);
+			this.btnMaximize.Anchor = (AnchorStyles.Top | AnchorStyles.Right);
+			this.btnMaximize.DialogResult = DialogResult.None;
+			this.btnMaximize.ImageClick = resTitleBar.titlebar_maximize_click;
+			this.btnMaximize.ImageHover = resTitleBar.titlebar_maximize_hover;
+			this.btnMaximize.ImageNormal = resTitleBar.titlebar_maximize_normal;
+			this.btnMaximize.Location = new Point(815, 0);
+			this.btnMaximize.Name = "btnMaximize";
+			this.btnMaximize.Size = new Size(44, 32);
+			this.btnMaximize.TabIndex = 9;
+			this.btnMaximize.TabStop = false;
+			this.btnMaximize.Click += new EventHandler(this.btnMaximize_Click);
 			// 
 			// btnCloseForm
 			// 
@@ -1470,19 +1470,19 @@ namespace NorriRix
 			this.btnMinimize.TabStop = false;
 			this.btnMinimize.Click += new EventHandler(this.btnMinimize_Click);
 			// 
-			// btnStatics
+			// btnStats
 			// 
-			this.btnStatics.Anchor = (AnchorStyles.Top | AnchorStyles.Right);
-			this.btnStatics.DialogResult = DialogResult.None;
-			this.btnStatics.ImageClick = resLogin.login_button_info_click;
-			this.btnStatics.ImageHover = resLogin.login_button_info_hover;
-			this.btnStatics.ImageNormal = resLogin.login_button_info_normal;
-			this.btnStatics.Location = new Point(776, 5);
-			this.btnStatics.Name = "btnStatics";
-			this.btnStatics.Size = new Size(26, 26);
-			this.btnStatics.TabIndex = 4;
-			this.btnStatics.TabStop = false;
-			this.btnStatics.Click += new EventHandler(this.btnStatics_Click);
+			this.btnStats.Anchor = (AnchorStyles.Top | AnchorStyles.Right);
+			this.btnStats.DialogResult = DialogResult.None;
+			this.btnStats.ImageClick = resLogin.login_button_info_click;
+			this.btnStats.ImageHover = resLogin.login_button_info_hover;
+			this.btnStats.ImageNormal = resLogin.login_button_info_normal;
+			this.btnStats.Location = new Point(776, 5);
+			this.btnStats.Name = "btnStats";
+			this.btnStats.Size = new Size(26, 26);
+			this.btnStats.TabIndex = 4;
+			this.btnStats.TabStop = false;
+			this.btnStats.Click += new EventHandler(this.btnStats_Click);
 			// 
 			// pbxLogo
 			// 
@@ -1501,7 +1501,7 @@ namespace NorriRix
 			this.pnlVideo.Controls.Add(this.imbTextChat);
 			this.pnlVideo.Controls.Add(this.imbSearch);
 			this.pnlVideo.Controls.Add(this.imbEndCall);
-			this.pnlVideo.Controls.Add(this.imbHangout);
+			this.pnlVideo.Controls.Add(this.imbHangup);
 			this.pnlVideo.Location = new Point(104, 33);
 			this.pnlVideo.Name = "pnlVideo";
 			this.pnlVideo.Size = new Size(740, 555);
@@ -1625,20 +1625,20 @@ namespace NorriRix
 			this.imbEndCall.TabStop = false;
 			this.imbEndCall.Click += new EventHandler(this.imbEndCall_Click);
 			// 
-			// imbHangout
+			// imbHangup
 			// 
-            this.imbHangout.Anchor = (AnchorStyles.Bottom);
-			this.imbHangout.DialogResult = DialogResult.None;
-            this.imbHangout.ImageClick = resCallController.menu_hangup_click;
-            this.imbHangout.ImageHover = resCallController.menu_hangup_hover;
-            this.imbHangout.ImageNormal = resCallController.menu_hangup_normal;
-			this.imbHangout.Location = new Point(310, 414);
-			this.imbHangout.Name = "imbHangout";
-			this.imbHangout.Size = new Size(120, 50);
-			this.imbHangout.TabIndex = 1;
-			this.imbHangout.TabStop = false;
-			this.imbHangout.Visible = false;
-			this.imbHangout.Click += new EventHandler(this.imbHangout_Click);
+            this.imbHangup.Anchor = (AnchorStyles.Bottom);
+			this.imbHangup.DialogResult = DialogResult.None;
+            this.imbHangup.ImageClick = resCallController.menu_hangup_click;
+            this.imbHangup.ImageHover = resCallController.menu_hangup_hover;
+            this.imbHangup.ImageNormal = resCallController.menu_hangup_normal;
+			this.imbHangup.Location = new Point(310, 414);
+			this.imbHangup.Name = "imbHangup";
+			this.imbHangup.Size = new Size(120, 50);
+			this.imbHangup.TabIndex = 1;
+			this.imbHangup.TabStop = false;
+			this.imbHangup.Visible = false;
+			this.imbHangup.Click += new EventHandler(this.imbHangup_Click);
 			// 
 			// pnlStats
 			// 
@@ -2134,9 +2134,9 @@ namespace NorriRix
 			this.MouseMove += new MouseEventHandler(this.torleviaScreenCall_MouseMove);
 			this.MouseUp += new MouseEventHandler(this.torleviaScreenCall_MouseUp);
 			this.pnlTitleBar.ResumeLayout(false);
-			((ISupportInitialize)(this.btnMaximice)).EndInit();
+			((ISupportInitialize)(this.btnMaximize)).EndInit();
 			((ISupportInitialize)(this.btnMinimize)).EndInit();
-			((ISupportInitialize)(this.btnStatics)).EndInit();
+			((ISupportInitialize)(this.btnStats)).EndInit();
 			((ISupportInitialize)(this.pbxLogo)).EndInit();
 			this.pnlVideo.ResumeLayout(false);
 			this.pnlIncalls.ResumeLayout(false);
@@ -2146,7 +2146,7 @@ namespace NorriRix
 			((ISupportInitialize)(this.imbTextChat)).EndInit();
 			((ISupportInitialize)(this.imbSearch)).EndInit();
 			((ISupportInitialize)(this.imbEndCall)).EndInit();
-			((ISupportInitialize)(this.imbHangout)).EndInit();
+			((ISupportInitialize)(this.imbHangup)).EndInit();
 			this.pnlStats.ResumeLayout(false);
 			this.pnlStatsRx.ResumeLayout(false);
 			this.pnlStatsRx.PerformLayout();

@@ -119,7 +119,7 @@ namespace NorriRix.Tests
                 s.Far.Send("call 4165551234");
                 Ui.WaitFor(() => s.Popup.Visible, "the pop-up");
                 // Shown a second time, it still starts the timer that hides it.
-                Assert.True(Ui.Get(() => Ui.Field<System.Windows.Forms.Timer>(s.Popup, "timer1").Enabled));
+                Assert.True(Ui.Get(() => Ui.Field<System.Windows.Forms.Timer>(s.Popup, "timerHide").Enabled));
                 Ui.Click(s.Popup, "btnCloseForm");
                 Assert.False(Ui.Get(() => s.Popup.Visible));
             }
@@ -181,7 +181,7 @@ namespace NorriRix.Tests
                 s.Answered("4165551234", "Other");
                 s.Far.Send("stats tx 0 14 30 512 3 250 7");
                 s.Far.Send("stats rx 3 7 25 256 1 100 4");
-                Ui.Handler(s.Call, "btnStatics_Click");
+                Ui.Handler(s.Call, "btnStats_Click");
 
                 Ui.WaitFor(() => Ui.Field<Label>(s.Call, "lblCodecRxValue").Text == "G.722", "the statistics");
                 Assert.Equal("H.264", Ui.Get(() => Ui.Field<Label>(s.Call, "lblCodecTxValue").Text));
