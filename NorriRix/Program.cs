@@ -37,10 +37,10 @@ namespace NorriRix
             // Registered before any form runs so UI-thread exceptions reach the handler.
             Application.ThreadException += new System.Threading.ThreadExceptionEventHandler(Application_ThreadException);
 
-            Version vista = new Version(6, 1, 0, 0);
+            Version windows7 = new Version(6, 1, 0, 0);
 
             // Requires NT 6.1 or later; anything older gets the message box and exits.
-            if (Environment.OSVersion.Platform == PlatformID.Win32NT && Environment.OSVersion.Version >= vista)
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT && Environment.OSVersion.Version >= windows7)
             {
                 win_sparkle_set_appcast_url("https://updates.example/prod/desktop-appcast.xml");
                 win_sparkle_init();

@@ -52,7 +52,7 @@ namespace NorriRix
         public static Boolean compareBitmap(System.Drawing.Bitmap bmp1, System.Drawing.Bitmap bmp2)
         {
             Boolean match = true;
-            Boolean countinue = true;
+            Boolean keepComparing = true;
             // Different sizes return false without reading pixels.
             if (bmp1.Size == bmp2.Size)
             {
@@ -65,11 +65,11 @@ namespace NorriRix
                         if (bmp1.GetPixel(x, y) != bmp2.GetPixel(x, y))
                         {
                             match = false;
-                            countinue = false;
+                            keepComparing = false;
                             break;
                         }
                     }
-                    if (!countinue)
+                    if (!keepComparing)
                         break;
                 }
             }
