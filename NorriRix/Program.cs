@@ -96,7 +96,7 @@ namespace NorriRix
         /// </summary>
         internal static void Application_ThreadException(object sender, System.Threading.ThreadExceptionEventArgs e)
         {
-            Task send = SendDataAsync(e.Exception.ToString(), ioRegisterNumber, null, null);
+            _ = SendDataAsync(e.Exception.ToString(), ioRegisterNumber, null, null);
         }
 
         /// <summary>
@@ -112,7 +112,6 @@ namespace NorriRix
             {
                 if (MACAddress == String.Empty)
                 {
-                    System.Net.NetworkInformation.IPInterfaceProperties properties = nic.GetIPProperties();
                     MACAddress = nic.GetPhysicalAddress().ToString();
                 }
             }
@@ -153,9 +152,8 @@ namespace NorriRix
                 using (var response = await request.GetResponseAsync())
                 { }
             }
-            catch (System.Net.WebException webEx)
+            catch (System.Net.WebException)
             {
-                var message = webEx.Message;
             }
         }
     }

@@ -403,16 +403,13 @@ namespace NorriRix
         /// </summary>
         private void OnCallStateChanges(string remoteDisplayName, int state, int stateReason, int callType, bool bIsOutgoing)
         {
-            bool _bIsOutgoing = bIsOutgoing;
-            int _stateReason = stateReason;
-
             // An outgoing call reaching Proceeding with reason Idle hides the settings menu,
             // marshalled to the UI thread through Invoke.
-            if (_bIsOutgoing && state == (int)RvV2oipCallState.RvV2oipCallStateProceeding && _stateReason == (int)RvV2oipCallStateReason.RvV2oipCallStateReasonIdle)
+            if (bIsOutgoing && state == (int)RvV2oipCallState.RvV2oipCallStateProceeding && stateReason == (int)RvV2oipCallStateReason.RvV2oipCallStateReasonIdle)
             {
                 torleviaDesktop.Instance().Invoke(new torleviaDesktop.hideMenuSettingsDelegate(torleviaDesktop.Instance().hideMenuSettings));
             }
-            if (state == (int)RvV2oipCallState.RvV2oipCallStateConnected && _stateReason == (int)RvV2oipCallStateReason.RvV2oipCallStateReasonIdle)
+            if (state == (int)RvV2oipCallState.RvV2oipCallStateConnected && stateReason == (int)RvV2oipCallStateReason.RvV2oipCallStateReasonIdle)
             {
                 // The start time is set on the timer thread before initTimer runs on the UI
                 // thread, so initTimer already sees it.
@@ -422,11 +419,11 @@ namespace NorriRix
 
 
             // A Disconnected state with LocalDisconnect matches here first and does nothing.
-            if (state == (int)RvV2oipCallState.RvV2oipCallStateDisconnected && _stateReason == (int)RvV2oipCallStateReason.RvV2oipCallStateReasonLocalDisconnect)
+            if (state == (int)RvV2oipCallState.RvV2oipCallStateDisconnected && stateReason == (int)RvV2oipCallStateReason.RvV2oipCallStateReasonLocalDisconnect)
             {
 
             }
-            else if (state == (int)RvV2oipCallState.RvV2oipCallStateOffering && _stateReason == (int)RvV2oipCallStateReason.RvV2oipCallStateReasonIdle)
+            else if (state == (int)RvV2oipCallState.RvV2oipCallStateOffering && stateReason == (int)RvV2oipCallStateReason.RvV2oipCallStateReasonIdle)
             {
                 try
                 {
@@ -438,7 +435,7 @@ namespace NorriRix
             }
             else if (state == (int)RvV2oipCallState.RvV2oipCallStateDisconnected)
             {
-                if (_stateReason == (int)RvV2oipCallStateReason.RvV2oipCallStateReasonRemoteDisconnect || _stateReason == (int)RvV2oipCallStateReason.RvV2oipCallStateReasonLocalRejected)
+                if (stateReason == (int)RvV2oipCallStateReason.RvV2oipCallStateReasonRemoteDisconnect || stateReason == (int)RvV2oipCallStateReason.RvV2oipCallStateReasonLocalRejected)
                 {
                     try
                     {

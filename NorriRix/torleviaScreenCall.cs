@@ -30,7 +30,6 @@ namespace NorriRix
 		private int sec;
 		private int min;
 		public const int WM_NCLBUTTONDOWN = 0xA1;
-		public const int HT_CAPTION = 0x2;
 		private bool onFullScreen = false;
 		private bool maximized = false;
 
@@ -242,7 +241,7 @@ namespace NorriRix
 			if (e.Button == MouseButtons.Left)
 			{
 				ReleaseCapture();
-				SendMessage(this.Handle, WM_NCLBUTTONDOWN, HT_CAPTION, 0);
+				SendMessage(this.Handle, WM_NCLBUTTONDOWN, HTCAPTION, 0);
 			}
 		}
 
@@ -541,7 +540,7 @@ namespace NorriRix
   			{
 				int enabled = 0; 
 				DwmIsCompositionEnabled(ref enabled);
-				return (enabled == 1) ? true : false;
+				return enabled == 1;
 			}
 			return false;
   		}
@@ -554,9 +553,7 @@ namespace NorriRix
   		/// </summary>
   		protected override void WndProc(ref Message m)
 		{
-			int Msg = m.Msg;
-  
-			if((Msg == WM_NCPAINT) && m_aeroEnabled)
+			if((m.Msg == WM_NCPAINT) && m_aeroEnabled)
 			{
 				int v = 2;
 				DwmSetWindowAttribute(this.Handle, 2, ref v, 4);
@@ -599,8 +596,7 @@ namespace NorriRix
 			unsafe
 			{
 				IntPtr buffer = Marshal.StringToHGlobalAnsi("{\"action\":\"voice\", \"data\":{\"enable\":false}}");
-				sbyte* paramSend = (sbyte*)buffer.ToPointer();
-				_sip.wpSendINFO(paramSend);
+				_sip.wpSendINFO((sbyte*)buffer.ToPointer());
 				Marshal.FreeHGlobal(buffer);
 				Console.WriteLine("CONSOLE > INFO : MuteStream");
 				ioMuteAudio = false;
@@ -637,7 +633,7 @@ namespace NorriRix
 		/// </summary>
 		public void initTimerControlsCall()
 		{
-			T_ControlsCall.Interval = (double)3000;
+			T_ControlsCall.Interval = 3000;
 			this.T_ControlsCall.Elapsed -= new ElapsedEventHandler(OnTimedControlCall);
 			this.T_ControlsCall.Elapsed += new ElapsedEventHandler(OnTimedControlCall);
 			T_ControlsCall.Start();
@@ -655,8 +651,6 @@ namespace NorriRix
 
 		public void resizeWindows(double aspect)
 		{
-			int actualHeightValue = pnlVideo.Height;
-			int actualWidthValue = pnlVideo.Width;
 		}
 
 		/// <summary>
@@ -673,9 +667,8 @@ namespace NorriRix
 				}
 				T_Calls = null;
 			}
-			catch ( Exception ex )
+			catch (Exception)
 			{
-				string msg = ex.Message;
 			}
 			sec = 0;
 			min = 0;
@@ -722,8 +715,7 @@ namespace NorriRix
                 JSONMobAPI m = new JSONMobAPI();
                 m.JsonAddRecentCall(torleviaDesktop.Instance().phoneRegister, ioCallType, "0", torleviaDesktop.Instance().ioNumberMakeCall, ioDateStart.ToUniversalTime().ToString("yyyy-MM-dd HH:mm:ss"), DateTime.UtcNow.ToString("yyyy-MM-dd HH:mm:ss"), "CDW", Properties.Resources.CNF_url_mobileAPI);
 			}
-			catch (Exception er) {
-				string msg = er.Message;
+			catch (Exception) {
 			}
 			unsafe
 			{
@@ -746,7 +738,7 @@ namespace NorriRix
 			statsStop();
 			pnlStats.Visible = true;
 			T_Stats = new System.Timers.Timer();
-			T_Stats.Interval = (double)1000;
+			T_Stats.Interval = 1000;
 			T_Stats.Elapsed += this.OnTimedStatsEvent;
 			T_Stats.Start();
 		}
@@ -881,8 +873,7 @@ namespace NorriRix
 				if (ioMuteAudio)
 				{
 					IntPtr buffer = Marshal.StringToHGlobalAnsi("{\"action\":\"voice\", \"data\":{\"enable\":false}}");
-					sbyte* paramSend = (sbyte*)buffer.ToPointer();
-					_sip.wpSendINFO(paramSend);
+					_sip.wpSendINFO((sbyte*)buffer.ToPointer());
 					Marshal.FreeHGlobal(buffer);
 					Console.WriteLine("CONSOLE > INFO : MuteStream FALSE");
 					ioMuteAudio = false;
@@ -891,8 +882,7 @@ namespace NorriRix
 				else
 				{
 					IntPtr buffer = Marshal.StringToHGlobalAnsi("{\"action\":\"voice\", \"data\":{\"enable\":true}}");
-					sbyte* paramSend = (sbyte*)buffer.ToPointer();
-					_sip.wpSendINFO(paramSend);
+					_sip.wpSendINFO((sbyte*)buffer.ToPointer());
 					Marshal.FreeHGlobal(buffer);
 					Console.WriteLine("CONSOLE > INFO : MuteStream TRUE");
 					ioMuteAudio = true;
@@ -940,8 +930,7 @@ namespace NorriRix
             JSONMobAPI jsMobAPI = new JSONMobAPI();
             jsMobAPI.JsonAddRecentCall(torleviaDesktop.Instance().phoneRegister, ioCallType, "0", torleviaDesktop.Instance().ioNumberMakeCall, ioDateStart.ToUniversalTime().ToString("yyyy-MM-dd HH:mm:ss"), DateTime.UtcNow.ToString("yyyy-MM-dd HH:mm:ss"), "CDW", Properties.Resources.CNF_url_mobileAPI);
 			}
-			catch (Exception er) {
-				string msg = er.Message;
+			catch (Exception) {
 			}
 
 			torleviaDesktop.Instance().hideScreenCall();
@@ -1070,9 +1059,8 @@ namespace NorriRix
 			tmr.Start();
 			
 			timerMaxIndex++;
-			Int32 IDTimerApp = timerMaxIndex;
 			timerList[timerMaxIndex] = tmr;
-			return IDTimerApp;
+			return timerMaxIndex;
 		}
 
 		private void notifyLormetec_Click(object sender, EventArgs e)
@@ -1139,17 +1127,13 @@ namespace NorriRix
 			{
 				unsafe
 				{
-					IntPtr buffer;
-					sbyte* paramSend;
-					Label label;
-					buffer = Marshal.StringToHGlobalAnsi(txtInsertText.Text);
-					paramSend = (sbyte*)buffer.ToPointer();
-					if (_sip.wpSendMESSAGE(paramSend) == 0)
+					IntPtr buffer = Marshal.StringToHGlobalAnsi(txtInsertText.Text);
+					if (_sip.wpSendMESSAGE((sbyte*)buffer.ToPointer()) == 0)
 					{
 						Console.WriteLine("/nSEND---");
 					}
 					Marshal.FreeHGlobal(buffer);
-					label = new Label();
+					Label label = new Label();
 					label.ForeColor = Color.FromArgb(202, 202, 202);
 					label.Text = txtInsertText.Text;
 					label.AutoSize = true;
@@ -1157,7 +1141,7 @@ namespace NorriRix
 					label.TextAlign = ContentAlignment.MiddleLeft;
                     label.Dock = DockStyle.None;
                     label.BackColor = Color.FromArgb(66, 66, 66);
-					label.Font = new Font("Segoe UI", (float)12);
+					label.Font = new Font("Segoe UI", 12F);
 					label.Padding = new Padding(14, 7, 14, 7);
 					label.BorderStyle = BorderStyle.FixedSingle;
 					label.MouseClick += new MouseEventHandler(labelChat_Click);
@@ -1177,17 +1161,13 @@ namespace NorriRix
 			{
 				unsafe
 				{
-					IntPtr buffer;
-					sbyte* paramSend;
-					Label label;
-					buffer = Marshal.StringToHGlobalAnsi(txtInsertText.Text);
-					paramSend = (sbyte*)buffer.ToPointer();
-					if (_sip.wpSendMESSAGE(paramSend) == 0)
+					IntPtr buffer = Marshal.StringToHGlobalAnsi(txtInsertText.Text);
+					if (_sip.wpSendMESSAGE((sbyte*)buffer.ToPointer()) == 0)
 					{
 						Console.WriteLine("/nSEND---");
 					}
 					Marshal.FreeHGlobal(buffer);
-					label = new Label();
+					Label label = new Label();
 					label.ForeColor = Color.FromArgb(202, 202, 202);
 					label.Text = txtInsertText.Text;
 					label.AutoSize = true;
@@ -1195,7 +1175,7 @@ namespace NorriRix
 					label.TextAlign = ContentAlignment.MiddleLeft;
                     label.Dock = DockStyle.None;
                     label.BackColor = Color.FromArgb(66, 66, 66);
-					label.Font = new Font("Segoe UI", (float)12);
+					label.Font = new Font("Segoe UI", 12F);
 					label.Padding = new Padding(14, 7, 14, 7);
 					label.BorderStyle = BorderStyle.FixedSingle;
 					label.MouseClick += new MouseEventHandler(labelChat_Click);
@@ -1223,7 +1203,7 @@ namespace NorriRix
 			label.TextAlign = ContentAlignment.MiddleLeft;
 			label.Dock = DockStyle.None;
 			label.BackColor = Color.FromArgb(66, 66, 66);
-			label.Font = new Font("Segoe UI", (float)12);
+			label.Font = new Font("Segoe UI", 12F);
 			label.Padding = new Padding(14, 7, 14, 7);
 			label.BorderStyle = BorderStyle.FixedSingle;
 			label.MouseClick += new MouseEventHandler(labelChat_Click);
@@ -1278,8 +1258,7 @@ namespace NorriRix
 			if (e.Button == MouseButtons.Right)
 			{
 				ioClipboard = lbl.Text;
-				Point point = new Point(e.Location.X,e.Location.Y);
-				cmsChat.Show(lbl,point);
+				cmsChat.Show(lbl, e.Location);
 			}
 		}
 		
@@ -2088,7 +2067,7 @@ namespace NorriRix
 			// 
 			this.txtInsertText.BackColor = Color.FromArgb(25, 110, 149);
 			this.txtInsertText.BorderStyle = BorderStyle.None;
-			this.txtInsertText.Font = new Font("Segoe UI", (float)12);
+			this.txtInsertText.Font = new Font("Segoe UI", 12F);
 			this.txtInsertText.ForeColor = Color.White;
 			this.txtInsertText.Location = new Point(8, 21);
 			this.txtInsertText.Name = "txtInsertText";
