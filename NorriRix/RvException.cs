@@ -42,11 +42,11 @@ namespace NorriRix
             m_Message = msg;
         }
 
-        public RvException(Type cls, MethodBase method, string msg, string ddmedprop)
+        public RvException(Type cls, MethodBase method, string msg, string dbmedprop)
             : base(String.Format(NorriRix.Properties.Resources.IDS_ErrMsg_ErrorExceptionFmt, cls.ToString(), method.Name, msg))
         {
             m_Message = msg;
-            m_DBMediatorEntityProperty = ddmedprop;
+            m_DBMediatorEntityProperty = dbmedprop;
         }
         #endregion
 

@@ -284,13 +284,13 @@ namespace NorriRix
         /// <summary>
         /// Event received for UserNotify
         /// </summary>
-        public void UserNotify(SIPImports.RvV2oipClientNotifierData _VCN)
+        public void UserNotify(SIPImports.RvV2oipClientNotifierData notifierData)
         {
             using (ScopeLogger logger = new ScopeLogger(this, MethodInfo.GetCurrentMethod()))
             {
                 SimpleClientEventData sipEvent = new SimpleClientEventData(
                             SimpleClientEvent.OnUserNotify,
-                            new object[] { _VCN });
+                            new object[] { notifierData });
 
                 lock (m_Events)
                 {
@@ -514,10 +514,10 @@ namespace NorriRix
         /// <summary>
         /// Event handler for identity-notify
         /// </summary>
-        public void OnUserNotify(SIPImports.RvV2oipClientNotifierData _VCN)
+        public void OnUserNotify(SIPImports.RvV2oipClientNotifierData notifierData)
         {
             // The three texts arrive as managed strings, marshalled from the engine's ANSI strings.
-            Console.WriteLine("-->" + _VCN._notificationCode + "\n-->" + _VCN._notificationSeverity + "\n-->" + _VCN._notificationUserAddressed + "\n-->" + _VCN._notificationDescription + "\n-->" + _VCN._suggestedAction + "\n-->" + _VCN._additionalInformation);
+            Console.WriteLine("-->" + notifierData._notificationCode + "\n-->" + notifierData._notificationSeverity + "\n-->" + notifierData._notificationUserAddressed + "\n-->" + notifierData._notificationDescription + "\n-->" + notifierData._suggestedAction + "\n-->" + notifierData._additionalInformation);
         }//end OnUserNotify()
 
 
